@@ -1,0 +1,8 @@
+using Microsoft.Maui.Handlers;
+
+namespace Kapitaal.Handlers
+{
+    public partial class ButtonThatDoesntFuckUpThePaddingPartClass : ButtonHandler
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Kapitaal.Handlers
+{
+    public partial class ButtonThatDoesntFuckUpThePaddingPartClass
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Microsoft.UI.Xaml.Shapes;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Xaml;
+
+namespace Kapitaal.Handlers
+{
+    public partial class CircleImageHandler
+    {
+    }
+}

@@ -1,0 +1,27 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
+namespace Kapitaal.Models
+{
+    public partial class MainMenuItems : ObservableObject
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string Icon { get; set; }
+        public Type CreatorPage { get; set; }
+        public Thickness Margen { get; set; }
+        
+
+        /// <summary>
+        /// Plain settable properties: later changes do not raise change notifications. CreatorPage
+        /// holds the page type for the entry.
+        /// </summary>
+        public MainMenuItems(int id, string name, Thickness margin, string icon, Type creatorPage)
+        {
+            Id = id;
+            Name = name;
+            Margen = margin;
+            Icon = icon;
+            CreatorPage = creatorPage;
+        }
+    }
+}

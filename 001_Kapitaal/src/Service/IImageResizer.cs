@@ -1,0 +1,15 @@
+using System.Drawing;
+
+namespace Kapitaal.Service
+{
+	/// <summary>
+	/// Quality defaults to 1.0f; SizeImage returns width and height as a Point.
+	/// </summary>
+	public interface IImageResizer
+	{
+        int maxsize();
+        byte[] ResizeImage(byte[] imageData, float width, float height, float quality = 1.0f);
+        Point SizeImage(byte[] imageData);
+		(int Width, int Height, int UncompressedSize) GetSizeInfo(byte[] imageData);
+    }
+}

@@ -1,0 +1,12 @@
+namespace Kapitaal.Service;
+
+/// <summary>
+/// GetValue takes its default as a string whatever T is; save and clear return void.
+/// </summary>
+public interface IStorageService
+{
+	void SaveKeyValuePairAsync(string key, object value);
+	void ClearKeyValuePairAsync(string key);
+	T GetValue<T>(string key, string defaultValue = "");
+	bool ContainsKey(string key);
+}

@@ -1,0 +1,16 @@
+using Microsoft.Extensions.DependencyInjection;
+using Kapitaal.Cells;
+using Kapitaal.Controls;
+using Kapitaal.Models;
+using Kapitaal.ViewModels.Dashboard.MenuPages;
+
+namespace Kapitaal.Views.Dashboard.MenuPages;
+
+public partial class MessageboxPage : ContentPageBase
+{
+	public MessageboxPage()
+	{
+		// Loads the XAML layout; its bindings resolve against this page's BindingContext.
+		InitializeComponent();
+	}
+}
