@@ -1,5 +1,3 @@
-using static Utilities.Hulpmiddelen.Database;
-using static Utilities.Hulpmiddelen.Database.Six;
 
 namespace Kapitaal;
 

@@ -3,7 +3,6 @@ using Kapitaal.Helpers;
 using Kapitaal.Models;
 using Kapitaal.Resx;
 using Kapitaal.Service;
-using Kapitaal.Services.UI;
 using Kapitaal.ViewModels;
 using Kapitaal.Views;
 using Kapitaal.Views.Startup;

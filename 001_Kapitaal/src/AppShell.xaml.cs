@@ -1,7 +1,11 @@
-using Kapitaal.Services.DeepLink;
-using Kapitaal.Sources;
+using Kapitaal.Cells;
 using Kapitaal.ViewModels;
+using Kapitaal.Views;
 using Kapitaal.Views.Dashboard;
+using Kapitaal.Views.Dashboard.MenuPages;
+using Kapitaal.Views.Dashboard.MenuPages.SettingsSubPages;
+using Kapitaal.Views.Dashboard.Tabs_Control;
+using Kapitaal.Views.Startup;
 using Microsoft.Extensions.Logging;
 
 namespace Kapitaal;
@@ -14,6 +18,28 @@ public partial class AppShell : Shell
     public AppShell(AppShellViewModel vm)
     {
         InitializeComponent();
+        Routing.RegisterRoute(nameof(AddRevenue), typeof(AddRevenue));
+        Routing.RegisterRoute(nameof(AddExpense), typeof(AddExpense));
+        Routing.RegisterRoute(nameof(ExpensePage), typeof(ExpensePage));
+        Routing.RegisterRoute(nameof(PdfPage), typeof(PdfPage));
+        Routing.RegisterRoute(nameof(InvoicePage), typeof(InvoicePage));
+        Routing.RegisterRoute(nameof(CreateInvoicePage), typeof(CreateInvoicePage));
+        Routing.RegisterRoute(nameof(AddLineInvoice), typeof(AddLineInvoice));
+        Routing.RegisterRoute(nameof(RelationPage), typeof(RelationPage));
+        Routing.RegisterRoute(nameof(MessageboxPage), typeof(MessageboxPage));
+        Routing.RegisterRoute(nameof(BankPage), typeof(BankPage));
+        Routing.RegisterRoute(nameof(VatPage), typeof(VatPage));
+        Routing.RegisterRoute(nameof(SubscriptionPage), typeof(SubscriptionPage));
+        Routing.RegisterRoute(nameof(NotificationsPage), typeof(NotificationsPage));
+        Routing.RegisterRoute(nameof(LinkLibraryPage), typeof(LinkLibraryPage));
+        Routing.RegisterRoute(nameof(LinkDetailPage), typeof(LinkDetailPage));
+        Routing.RegisterRoute(nameof(EmptyStatePage), typeof(EmptyStatePage));
+        Routing.RegisterRoute(nameof(SettingsPage), typeof(SettingsPage));
+        Routing.RegisterRoute(nameof(AccountInfo), typeof(AccountInfo));
+        Routing.RegisterRoute(nameof(ChangePasswordPage), typeof(ChangePasswordPage));
+        Routing.RegisterRoute(nameof(PinCode), typeof(PinCode));
+        Routing.RegisterRoute(nameof(CompanyInfoPage), typeof(CompanyInfoPage));
+        Routing.RegisterRoute("EditCompanyInfo", typeof(CompanyInfoEditPage));
         BindingContext = vm;
     }
 
@@ -86,7 +112,7 @@ public partial class AppShell : Shell
         // than leaving the previous one.
         if (data is null || data.Count is 0)
         {
-            App.FcmNotificationResponse = [];
+            App.FcmNotificationResponse = new Dictionary<string, string>();
             return;
         }
     }

@@ -1,7 +1,4 @@
-using Grial.Models.Initialization;
 using UXDivers.Grial;
-using Kapitaal.Common.Database.AppDatabase;
-using Kapitaal.Common.Extensions;
 
 namespace Kapitaal;
 

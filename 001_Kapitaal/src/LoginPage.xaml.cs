@@ -45,17 +45,18 @@ public partial class LoginPage : ContentPageBase
         // with no page and no message.
         try
         {
+            string docsUrl = Environment.GetEnvironmentVariable("KAPITAAL_DOCS_URL") ?? "https://docs.example";
             string fileUrl = "0";
             switch (fileName)
             {
                 case "Algemenevoorwaarden":
-                    fileUrl = "https://docs.example/files/Algemene_Voorwaarden.pdf";
+                    fileUrl = docsUrl + "/files/Algemene_Voorwaarden.pdf";
                     break;
                 case "Aanvullende":
-                    fileUrl = "https://docs.example/files/Aanvullende_algene_voorwaarden.pdf";
+                    fileUrl = docsUrl + "/files/Aanvullende_algene_voorwaarden.pdf";
                     break;
                 case "Privacyverklaring":
-                    fileUrl = "https://docs.example/files/Privacyverklaring.pdf";
+                    fileUrl = docsUrl + "/files/Privacyverklaring.pdf";
                     break;
             }
 

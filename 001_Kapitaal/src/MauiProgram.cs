@@ -1,20 +1,16 @@
 using CommunityToolkit.Maui;
-using Grial.Models.Diagnostics;
 using UXDivers.Grial;
 using Microsoft.Extensions.Logging;
-using Microsoft.Maui.Controls.Compatibility.Hosting;
 using Mopups.Hosting;
+using Mopups.Interfaces;
+using Mopups.Services;
 using PdfViewer;
 using UXDivers.GrialMapsBindings;
-using Kapitaal.Common.Database.AppDatabase;
-using Kapitaal.Common.Database.ResultDatabase;
-using Kapitaal.Common.DataInterface.SystemSounds;
-using Kapitaal.Common.Messaging;
+using Kapitaal.Helpers;
 using Kapitaal.Models;
-using Kapitaal.Models.Voices;
+using Kapitaal.Service;
 using Kapitaal.Services;
-using Newtonsoft.Json.Linq;
-using Plugin.Maui.Audio;
+using Kapitaal.ViewModels;
 #if ANDROID
 using CommunityToolkit.Maui.Core.Platform;
 #endif
@@ -82,6 +78,33 @@ public static class MauiProgram
 #endif
             });
 
-        return builder.Build();
+        builder.Services.AddSingleton<API_Manager>();
+        builder.Services.AddSingleton<IStorageService, StorageService>();
+        builder.Services.AddSingleton<ILocalizer, Localizer>();
+        builder.Services.AddSingleton<IDialogService, DialogService>();
+        builder.Services.AddSingleton<IPopupNavigation>(MopupService.Instance);
+        builder.Services.AddSingleton<ICultureService, CultureService>();
+        builder.Services.AddSingleton<IUserService, UserService>();
+#if ANDROID
+        builder.Services.AddSingleton<IKeyboardHelper, Platforms.Android.KeyboardHelperAndroid>();
+        builder.Services.AddSingleton<IImageResizer, Platforms.Android.Renderers.ImageResizer>();
+#else
+        builder.Services.AddSingleton<IKeyboardHelper, KeyboardHelper>();
+        builder.Services.AddSingleton<IImageResizer, ImageResizer>();
+#endif
+        builder.Services.AddMediatR(cfg => cfg.RegisterServicesFromAssembly(typeof(App).Assembly));
+
+        // View models are single instances, reset through IsLoaded; pages and popups are made anew.
+        foreach (var type in typeof(App).Assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract && !t.IsNested))
+        {
+            if (typeof(BaseViewModel).IsAssignableFrom(type))
+                builder.Services.AddSingleton(type);
+            else if (typeof(Page).IsAssignableFrom(type))
+                builder.Services.AddTransient(type);
+        }
+
+        var app = builder.Build();
+        ServiceHelper.Initialize(app.Services);
+        return app;
     }
 }

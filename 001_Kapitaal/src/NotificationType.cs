@@ -9,5 +9,7 @@ public enum NotificationType
 	Notification,
 	Success,
 	Error,
-	Warning
+	Warning,
+	Status1,
+	Status2
 }

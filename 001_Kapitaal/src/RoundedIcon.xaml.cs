@@ -10,7 +10,7 @@ public partial class RoundedIcon : ContentView
     /// Rounding applies to the whole control through the effect on root. When IsCircular is true,
     /// CornerRadius is ignored and the radius is taken from the current size instead.
     /// </summary>
-    public static readonly BindableProperty CornerRadiusProperty = BindableProperty.Create(nameof(CornerRadius), typeof(CornerRadius), typeof(RoundedIcon), new(), propertyChanged: (b, o, n) => ((RoundedIcon)b).UpdateCornerRadius());
+    public static readonly BindableProperty CornerRadiusProperty = BindableProperty.Create(nameof(CornerRadius), typeof(CornerRadius), typeof(RoundedIcon), new CornerRadius(), propertyChanged: (b, o, n) => ((RoundedIcon)b).UpdateCornerRadius());
     public static readonly BindableProperty IsCircularProperty = BindableProperty.Create(nameof(IsCircular), typeof(bool), typeof(RoundedIcon), false, propertyChanged: (b, o, n) => ((RoundedIcon)b).UpdateCornerRadius());
 
     public static readonly BindableProperty IconFontSizeProperty = BindableProperty.Create(nameof(IconFontSize), typeof(double), typeof(RoundedIcon), 11d);
@@ -239,17 +239,17 @@ public partial class RoundedIcon : ContentView
     {
         // Half the shorter side, e.g. a 40 x 30 box gets a radius of 15.
         if (IsIconBackgroundCircular)
-            Effects.SetCornerRadius(background, Math.Min(background.Width, background.Height) / 2);
+            UXDivers.Grial.Effects.SetCornerRadius(background, Math.Min(background.Width, background.Height) / 2);
         else
-            Effects.SetCornerRadius(background, IconBackgroundCornerRadius);
+            UXDivers.Grial.Effects.SetCornerRadius(background, IconBackgroundCornerRadius);
     }
 
     private void UpdateCornerRadius()
     {
         if (IsCircular)
-            Effects.SetCornerRadius(root, Math.Min(Width, Height) / 2);
+            UXDivers.Grial.Effects.SetCornerRadius(root, Math.Min(Width, Height) / 2);
         else
-            Effects.SetCornerRadius(root, CornerRadius);
+            UXDivers.Grial.Effects.SetCornerRadius(root, CornerRadius);
     }
 
     private void UpdateStatusIndicatorPosition()

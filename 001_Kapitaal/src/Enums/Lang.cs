@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using Kapitaal.Attributes;
-using Kapitaal.BaseClasses;
 using Kapitaal.Models;
 
 

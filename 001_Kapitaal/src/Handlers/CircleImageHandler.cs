@@ -1,4 +1,3 @@
-using Microsoft.UI.Xaml.Shapes;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 

@@ -1,5 +1,3 @@
-using Grial.Effects;
-using Kapitaal.Resources.Styles;
 
 namespace Kapitaal.Handlers
 {

@@ -1,5 +1,3 @@
-using Grial.Effects;
-using Kapitaal.Resources.Styles;
 using Microsoft.Maui.Platform;
 
 namespace Kapitaal.Handlers

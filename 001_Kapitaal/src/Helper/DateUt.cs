@@ -132,7 +132,7 @@ namespace Kapitaal.Helper
             Q_NUMBout = NUMB_Q;
         }
 
-        public static void NUMB_OF_Q_BACK(DateTime TH_DATE, ref int Q_NUMB, ref int YEAR)
+        public static void NUMB_OF_Q_BACK(DateTime TH_DATE, out int Q_NUMB, out int YEAR)
         {
             DateUt.GOOD_DATE_CONFIG();
             Q_NUMB = DateUt.NUMB_OF_THIS_Q(TH_DATE);
@@ -142,11 +142,13 @@ namespace Kapitaal.Helper
         }
 
         /// <summary>
-        /// Returns false and leaves the refs untouched when NUMB_Q is not 1 to 4. DATE_TO is
-        /// midnight of the quarter's last day.
+        /// Returns false and default dates when NUMB_Q is not 1 to 4. DATE_TO is midnight of the
+        /// quarter's last day.
         /// </summary>
-        public static bool RANGE_OF_THIS_Q(int NUMB_Q, int YEAR, ref DateTime DATE_FROM, ref DateTime DATE_TO)
+        public static bool RANGE_OF_THIS_Q(int NUMB_Q, int YEAR, out DateTime DATE_FROM, out DateTime DATE_TO)
         {
+            DATE_FROM = default;
+            DATE_TO = default;
             DateUt.GOOD_DATE_CONFIG();
             int year_f = YEAR;
             bool is_find = false;
@@ -222,7 +224,7 @@ namespace Kapitaal.Helper
         {
             DateTime DATE_FROM = default(DateTime);
             DateTime DATE_TO = default(DateTime);
-            DateUt.RANGE_OF_THIS_Q(NUMB_Q, YEAR, ref DATE_FROM, ref DATE_TO);
+            DateUt.RANGE_OF_THIS_Q(NUMB_Q, YEAR, out DATE_FROM, out DATE_TO);
             var get_string = "";
 
             if (REQUIST == RangeDate.Start) { get_string = DATE_FROM.ToString(DateUt.ShortDateFormat); }

@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using Newtonsoft.Json;
 using System.Collections.ObjectModel;
-using static Kapitaal.Enums;
 
 namespace Kapitaal.Models
 {

@@ -6,7 +6,6 @@ using HR.KvkConnector;
 using HR.KvkConnector.Model;
 using HR.KvkConnector.Model.Zoeken;
 using Kapitaal.Helper;
-using Kapitaal.Json;
 using Kapitaal.Models;
 using Kapitaal.ServiceHandlers;
 using Newtonsoft.Json;
@@ -23,9 +22,11 @@ public class API_Manager
 {
     /// <summary>
     /// This is read only in the constructor. Changing it afterwards does not move the existing
-    /// Client.
+    /// Client. The addresses below can be set through the KAPITAAL_*_URL environment variables.
     /// </summary>
-    public string API_URL = "https://api.bookkeeping.example";
+    public string API_URL = Environment.GetEnvironmentVariable("KAPITAAL_API_URL") ?? "https://api.bookkeeping.example";
+    string KvkUrl = Environment.GetEnvironmentVariable("KAPITAAL_KVK_URL") ?? "https://api.kvk.nl";
+    string StoreUrl = Environment.GetEnvironmentVariable("KAPITAAL_STORE_URL") ?? "http://store.bookkeeping.example";
     private HttpClient Client { get; set; }
     private JsonSerializerSettings JSONSetting { get; set; }
 
@@ -1582,14 +1583,14 @@ public class API_Manager
     /// </summary>
     public async Task<Basisprofiel> GET_CCOMPANYBYKVK(string kvkNumber)
     {
-        IApiClient apiClient = new ApiClient(new Uri("https://api.kvk.nl/api/v1"), KvkApiKey);
+        IApiClient apiClient = new ApiClient(new Uri(KvkUrl + "/api/v1"), KvkApiKey);
         var response = await apiClient.GetBasisprofielAsync(kvkNumber);
         return response;
     }
 
     public async Task<ZoekResultaat> GET_CCOMPANYBYNAME(string name)
     {
-        IApiClient apiClient = new ApiClient(new Uri("https://api.kvk.nl/api/v2"), KvkApiKey);
+        IApiClient apiClient = new ApiClient(new Uri(KvkUrl + "/api/v2"), KvkApiKey);
         var response = await apiClient.ZoekenAsync(new()
         {
             naam = name
@@ -1639,7 +1640,7 @@ public class API_Manager
             if (DeviceInfo.Platform == DevicePlatform.Android)
             {
                 // get latest version
-                WebRequest myWebRequest = WebRequest.Create(string.Format("http://store.bookkeeping.example/app/vapk"));
+                WebRequest myWebRequest = WebRequest.Create(string.Format(StoreUrl + "/app/vapk"));
                 myWebRequest.Method = "GET";
 
                 using (var myWebResponse = myWebRequest.GetResponse() as HttpWebResponse)
@@ -1676,7 +1677,7 @@ public class API_Manager
             if (DeviceInfo.Platform == DevicePlatform.iOS)
             {
                 // get latest version
-                WebRequest myWebRequestm = WebRequest.Create(string.Format("http://store.bookkeeping.example/app/vios"));
+                WebRequest myWebRequestm = WebRequest.Create(string.Format(StoreUrl + "/app/vios"));
                 myWebRequestm.Method = "GET";
 
                 using (var myWebResponse = myWebRequestm.GetResponse() as HttpWebResponse)

@@ -9,7 +9,7 @@ namespace Kapitaal.Service
 	{
         int maxsize();
         byte[] ResizeImage(byte[] imageData, float width, float height, float quality = 1.0f);
-        Point SizeImage(byte[] imageData);
+        System.Drawing.Point SizeImage(byte[] imageData);
 		(int Width, int Height, int UncompressedSize) GetSizeInfo(byte[] imageData);
     }
 }

@@ -8,5 +8,6 @@ public interface IStorageService
 	void SaveKeyValuePairAsync(string key, object value);
 	void ClearKeyValuePairAsync(string key);
 	T GetValue<T>(string key, string defaultValue = "");
+	string GetValue(string key, string defaultValue) => GetValue<string>(key, defaultValue);
 	bool ContainsKey(string key);
 }

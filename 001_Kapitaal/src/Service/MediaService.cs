@@ -1,4 +1,6 @@
+#if ANDROID
 using AndroidX.Core.Location;
+#endif
 using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Core;
 using CommunityToolkit.Maui.Storage;
@@ -350,7 +352,7 @@ namespace Kapitaal.Service
             bool filesStatus = false;
             Application.Current.Dispatcher.Dispatch(async () =>
             {
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 33) // Android 13
+                if (OperatingSystem.IsAndroidVersionAtLeast(33)) // Android 13
                 {
                     var mediaStatus = await Permissions.CheckStatusAsync<Permissions.Media>();
                     if (mediaStatus == PermissionStatus.Granted)

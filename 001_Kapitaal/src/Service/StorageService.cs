@@ -3,19 +3,6 @@ using Microsoft.Maui.Storage;
 
 namespace Kapitaal.Service
 {
-    /// <summary>
-    /// Key-value settings kept in device preferences, with each value stored as serialized JSON
-    /// text.
-    /// </summary>
-    public interface IStorageService
-    {
-
-        void ClearKeyValuePairAsync(string key);
-        void SaveKeyValuePairAsync(string key, object value);
-        T GetValue<T>(string key, string defaultValue = "");
-        bool ContainsKey(string key);
-    }
-
     public class StorageService : IStorageService
     {
         public static class Keys

@@ -5,18 +5,6 @@ using System;
 namespace Kapitaal.Service
 {
 
-    /// <summary>
-    /// Hands out invoice and operation numbers and advances them after use.
-    /// </summary>
-    public interface IUserService
-    {
-        Task<string> GetInvoiceNumberAsync();
-        Task<bool> SaveAndIncrementInvoiceNumberAsync(string current_number);
-
-        Task<string> GetOperationNumber(bool increas_it);
-        Task<bool> SaveAndIncrementOperationNumber(string current_number);
-    }
-
     public class UserService : IUserService
     {
         private readonly API_Manager ApiManager;

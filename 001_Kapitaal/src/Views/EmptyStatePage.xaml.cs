@@ -4,12 +4,9 @@ using System.IO.Compression;
 using Kapitaal.Services;
 using Kapitaal.Models;
 using System;
-using PdfViewerBindings;
-using Kapitaal.Tools;
 using Kapitaal.ViewModels;
 using CommunityToolkit.Maui.Views;
 using Kapitaal.Controls;
-using Kapitaal.Repository;
 using CommunityToolkit.Mvvm.Messaging;
 using CommunityToolkit.Maui.Storage;
 

@@ -186,7 +186,7 @@ namespace Kapitaal.Helpers.Maping
         /// Date is always today in dd-MM-yyyy, not taken from the line. Numbers are written with
         /// the current culture's ToString.
         /// </summary>
-        public static INVO_ITEM ToInvoItem(InvoiceLineItems data_in)
+        public static INVO_ITEM ToInvoItem(this InvoiceLineItems data_in)
         {
             return new INVO_ITEM()
             {

@@ -1,6 +1,3 @@
-using Core.DateCore;
-using Grial.Models.Extensions;
-using Core.Logging;
 using UXDivers.Grial;
 using Newtonsoft.Json;
 

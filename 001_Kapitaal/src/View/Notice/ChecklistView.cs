@@ -1,6 +1,6 @@
 using System.Timers;
 
-namespace Kapitaal.View.Notice;
+namespace Kapitaal.Views.Notice;
 
 public partial class ChecklistView : ContentPage
 {

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Kapitaal.Helper;
-using Kapitaal.Models.AuthModels;
 using Kapitaal.Models;
 using Kapitaal.Services;
 using Microsoft.Maui.Controls;
@@ -56,7 +55,7 @@ namespace Kapitaal.ViewModels.Dashboard
                     return;
 
 
-                var element = StorageService.GetValue<string>(nameof(LoginModel.Token), "");
+                var element = StorageService.GetValue<string>(Kapitaal.Service.StorageService.Keys.Token, "");
 
 
                 // Company_Info is static, so the backend is asked only while no profile is cached.

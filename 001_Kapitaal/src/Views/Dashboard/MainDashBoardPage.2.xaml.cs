@@ -5,11 +5,6 @@ namespace Kapitaal.Views.Dashboard;
 
 public partial class MainDashBoardPage : ContentPageBase
 {
-    public MainDashBoardPage()
-    {
-        InitializeComponent();
-    }
-
     private static Grid CreateCardTemplate()
     {
         var root = new Grid
@@ -27,7 +22,7 @@ public partial class MainDashBoardPage : ContentPageBase
         };
         card.SetBinding(VisualElement.BackgroundColorProperty, "Color");
         // The border takes the fill colour so that no separate outline shows.
-        card.SetBinding(Frame.BorderColorProperty, "Color");
+        card.SetBinding(Microsoft.Maui.Controls.Frame.BorderColorProperty, "Color");
 
         var content = new Grid
         {
@@ -110,7 +105,7 @@ public partial class MainDashBoardPage : ContentPageBase
 
         // Added after the card, so it is drawn over it.
         var decoration = new BackgroundDecoration();
-        decoration.SetValue(Effects.CornerRadiusProperty, new CornerRadius(30, 30, 30, 30));
+        decoration.SetValue(UXDivers.Grial.Effects.CornerRadiusProperty, new CornerRadius(30, 30, 30, 30));
         root.Children.Add(decoration);
 
         return root;

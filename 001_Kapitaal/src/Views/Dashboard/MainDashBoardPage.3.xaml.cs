@@ -12,18 +12,8 @@ using UXDivers.Grial.Charts;
 
 namespace Kapitaal.Views.Dashboard;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class MainDashBoardPage : ContentPageBase
 {
-	public MainDashBoardPage()
-	{
-		// InitializeComponent must run before BindingContext is set so the XAML-declared elements
-		// exist when the view model's values are first applied to them.
-		this.InitializeComponent();
-
-		BindingContext = new MainDashBoardPageViewModel();
-	}
-
 	/// <summary>
 	/// Each call to the template invokes CreateChartCard, so every card gets its own element tree;
 	/// no views are shared between cards.

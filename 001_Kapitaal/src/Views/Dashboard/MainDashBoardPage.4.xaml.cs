@@ -10,19 +10,14 @@ namespace Kapitaal.Views.Dashboard;
 
 public partial class MainDashBoardPage : ContentPageBase
 {
-    public MainDashBoardPage()
-    {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// Builds a new view tree on every call, so each use of the template gets its own tile.
     /// </summary>
     private static View LoadIconTextTemplate()
     {
         var layout = new HorizontalStackLayout();
-        layout.SetValue(Layout.PaddingProperty, new Thickness(5));
-        layout.SetValue(Effects.CornerRadiusProperty, new CornerRadius(20));
+        layout.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(5));
+        layout.SetValue(UXDivers.Grial.Effects.CornerRadiusProperty, new CornerRadius(20));
         layout.BackgroundColor = Colors.Transparent;
 
         var icon = new RoundedIcon();

@@ -7,7 +7,14 @@ namespace Kapitaal.Views.Dashboard
     public partial class MainDashBoardPage : ContentPageBase
     {
 
-        public MainDashBoardPage(DashboardViewModel viewModel)
+        private MainDashBoardPage ThisPage;
+        private IndicatorView indicatorView;
+        private IndicatorView chartssindicatorView;
+        private TabItem TAB1;
+        private TabItem TAB2;
+        private TabItem TAB3;
+
+        public MainDashBoardPage(MainDashBoardPageViewModel viewModel)
         {
             InitializeComponent();
             BindingContext = viewModel;
@@ -172,7 +179,7 @@ namespace Kapitaal.Views.Dashboard
 
             var background = new Grid { Padding = new Thickness(20, 5) };
             background.SetDynamicResource(VisualElement.BackgroundColorProperty, "MainColorBackGround");
-            background.SetValue(Effects.CornerRadiusProperty, new CornerRadius(25));
+            background.SetValue(UXDivers.Grial.Effects.CornerRadiusProperty, new CornerRadius(25));
 
             var label = new Label
             {
@@ -216,7 +223,7 @@ namespace Kapitaal.Views.Dashboard
             carousel.HorizontalScrollBarVisibility = ScrollBarVisibility.Never;
             carousel.Margin = new Thickness(0, 0, 0, 3);
             // The template receives this page as root so item views can reach it.
-            carousel.ItemTemplate = new DataTemplate(new CardViewItemTemplate { root = this }.LoadDataTemplate);
+            carousel.ItemTemplate = new DataTemplate(CreateCardTemplate);
             card.Children.Add(carousel);
 
             indicatorView.HorizontalOptions = LayoutOptions.Center;
@@ -256,7 +263,7 @@ namespace Kapitaal.Views.Dashboard
             };
             carousel.SetBinding(ItemsView.ItemsSourceProperty, "ChartPages");
             carousel.HorizontalScrollBarVisibility = ScrollBarVisibility.Never;
-            carousel.ItemTemplate = new DataTemplate(new ChartPageItemTemplate { root = this }.LoadDataTemplate);
+            carousel.ItemTemplate = CreateChartCardTemplate();
             card.Children.Add(carousel);
 
             chartssindicatorView.HorizontalOptions = LayoutOptions.Center;
@@ -340,10 +347,10 @@ namespace Kapitaal.Views.Dashboard
             menu.SetValue(FloatingMenu.ItemsAlignmentProperty, ItemAlignment.Center);
             menu.SetValue(FloatingMenu.SpacingProperty, 50f);
             // Every menu item is drawn through SendMenuItemTemplate, which gets this page as root.
-            menu.SetValue(FloatingMenu.ItemControlTemplateProperty, new ControlTemplate(new SendMenuItemTemplate { root = this }.LoadDataTemplate));
+            menu.SetValue(FloatingMenu.ItemControlTemplateProperty, new ControlTemplate(LoadIconTextTemplate));
 
             var revenueItem = new FloatingMenuItem();
-            revenueItem.SetValue(Effects.CornerRadiusProperty, new CornerRadius(20));
+            revenueItem.SetValue(UXDivers.Grial.Effects.CornerRadiusProperty, new CornerRadius(20));
             revenueItem.SetDynamicResource(VisualElement.BackgroundColorProperty, "MainBlue");
             revenueItem.SetValue(FloatingMenuItem.FontSizeProperty, 11d);
             revenueItem.SetValue(FloatingMenuItem.IconFontFamilyProperty, FindStaticResource("IconsFontFamily"));
@@ -353,7 +360,7 @@ namespace Kapitaal.Views.Dashboard
             menu.Items.Add(revenueItem);
 
             var expenseItem = new FloatingMenuItem();
-            expenseItem.SetValue(Effects.CornerRadiusProperty, new CornerRadius(20));
+            expenseItem.SetValue(UXDivers.Grial.Effects.CornerRadiusProperty, new CornerRadius(20));
             expenseItem.SetDynamicResource(VisualElement.BackgroundColorProperty, "MainGold");
             // The expense item uses 14 while the income item uses 11; keep both in mind when
             // changing label sizes.

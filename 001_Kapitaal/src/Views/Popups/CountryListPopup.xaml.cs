@@ -1,4 +1,5 @@
 using CommunityToolkit.Maui.Alerts;
+using Kapitaal.Models;
 using Kapitaal.ViewModels.Popups;
 using Mopups.Pages;
 

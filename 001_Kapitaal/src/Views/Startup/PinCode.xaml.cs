@@ -7,7 +7,7 @@ using Kapitaal.ViewModels.Startup;
 using System.Diagnostics.CodeAnalysis;
 using Kapitaal.Service;
 using System.Net.Http;
-using Kapitaal.Resources.Languages;
+using Kapitaal.Resx;
 
 namespace Kapitaal.Views.Startup;
 

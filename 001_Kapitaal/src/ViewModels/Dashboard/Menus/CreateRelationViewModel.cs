@@ -7,18 +7,13 @@ using HR.KvkConnector.Model;
 using Kapitaal.Enums;
 using Kapitaal.Extensions;
 using Kapitaal.Helpers;
-using Kapitaal.Interfaces;
-using Kapitaal.Model.DialogServices;
 using Kapitaal.Models;
 using Kapitaal.Services.KvkConnector;
-using Kapitaal.ViewModels.Dashboard.Invoices;
 using Kapitaal.ViewModels.Popups;
-using Kapitaal.Views.Dashboard.Invoices;
 using Kapitaal.Views.Popups;
 using Mopups.Interfaces;
 using System.Diagnostics.CodeAnalysis;
 using MediatR;
-using Kapitaal.Commands.Relation;
 
 namespace Kapitaal.ViewModels.Dashboard.Menus;
 

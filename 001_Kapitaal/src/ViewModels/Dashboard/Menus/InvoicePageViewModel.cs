@@ -1,19 +1,18 @@
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Kapitaal.Helper;
-using Kapitaal.Helpers.Localizer;
 using Kapitaal.Helpers.Maping;
-using Kapitaal.Helpers.Popups;
 using Kapitaal.Models;
 using Kapitaal.ServiceHandlers.Requests;
 using Kapitaal.Views;
+using Kapitaal.Views.Dashboard.MenuPages;
 using MediatR;
 using Mopups.Services;
 using System.Collections.ObjectModel;
 
 namespace Kapitaal.ViewModels.Dashboard.Menus;
 
-public class InvoicePageViewModel:ListViewModelBase<PagedApiResponse<INVO>, INVO> {
+public partial class InvoicePageViewModel:ListViewModelBase<PagedApiResponse<INVO>, INVO> {
 
     #region ctor
     private readonly IMediator cpy;
@@ -59,6 +58,11 @@ public class InvoicePageViewModel:ListViewModelBase<PagedApiResponse<INVO>, INVO
     }
     public void HideKeyboard() {
         KeyboardHelper.HideKeyboard();
+    }
+
+    public Task ShowMenu() {
+        HideKeyboard();
+        return Task.CompletedTask;
     }
 
     public override async Task AssignDataToViewModel(PagedApiResponse<INVO> data) {

@@ -5,7 +5,7 @@ using Kapitaal.Helpers;
 using Kapitaal.Models;
 using Kapitaal.Service;
 using Kapitaal.ServiceHandlers.Requests;
-using Kapitaal.View;
+using Kapitaal.Views;
 using MediatR;
 using Microsoft.Maui.ApplicationModel;
 using System.Collections.ObjectModel;

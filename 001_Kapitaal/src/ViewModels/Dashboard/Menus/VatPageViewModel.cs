@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using CommunityToolkit.Mvvm.Input;
 using Kapitaal.Helper;
-using Kapitaal.Helper.Extensions;
 using Kapitaal.Models;
 using Kapitaal.Service;
 using Kapitaal.ServiceHandlers.Requests;
@@ -15,7 +14,7 @@ namespace Kapitaal.ViewModels.Dashboard.Menus;
 /// Lists quarterly VAT returns, with at most one pending "New" quarter from the task list placed
 /// above the server results.
 /// </summary>
-public class VatPageViewModel :  ListViewModelBase<PagedApiResponse<ANG_ITEM>, ANG_ITEM>
+public partial class VatPageViewModel :  ListViewModelBase<PagedApiResponse<ANG_ITEM>, ANG_ITEM>
 {
     private IMediator dil;
     List<INPUT> tasks;

@@ -53,7 +53,7 @@ public partial class BankPage : ContentPageBase
 
             // The gradient is applied through the effect on top of the bound BACK_COLOR. The
             // partial opacities let that color show through.
-            outerCard.SetValue(Effects.BackgroundGradientProperty, linearGradient);
+            outerCard.SetValue(UXDivers.Grial.Effects.BackgroundGradientProperty, linearGradient);
 
             var image = new Image
             {
@@ -148,7 +148,7 @@ public partial class BankPage : ContentPageBase
             // The decoration is added after the card in a vertical stack, so it renders below the
             // card, not behind it.
             var backgroundDecoration = new BackgroundDecoration();
-            backgroundDecoration.SetValue(Effects.CornerRadiusProperty, new CornerRadius(30.0, 30.0, 30.0, 30.0));
+            backgroundDecoration.SetValue(UXDivers.Grial.Effects.CornerRadiusProperty, new CornerRadius(30.0, 30.0, 30.0, 30.0));
             stackLayout.Children.Add(backgroundDecoration);
 
             return stackLayout;

@@ -1,5 +1,4 @@
 using CommunityToolkit.Maui.Views;
-using Kapitaal.Popups;
 using Kapitaal.ViewModels.Dashboard;
 using Kapitaal.ViewModels.Dashboard.Menus;
 using Mopups.Pages;

@@ -78,7 +78,7 @@ public partial class BankPage : ContentPageBase
             Padding = new Thickness(5),
             Content = backLabel
         };
-        backFrame.SetDynamicResource(Frame.BorderColorProperty, "MainGold");
+        backFrame.SetDynamicResource(Microsoft.Maui.Controls.Frame.BorderColorProperty, "MainGold");
         var backTap = new TapGestureRecognizer();
         backTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BackCommand"));
         backFrame.GestureRecognizers.Add(backTap);
@@ -137,7 +137,7 @@ public partial class BankPage : ContentPageBase
         };
         connectFrame.SetBinding(IsVisibleProperty, new Binding("Show_btn"));
         connectFrame.SetDynamicResource(BackgroundColorProperty, "StarColor");
-        connectFrame.SetDynamicResource(Frame.BorderColorProperty, "StarColor");
+        connectFrame.SetDynamicResource(Microsoft.Maui.Controls.Frame.BorderColorProperty, "StarColor");
         var connectTap = new TapGestureRecognizer();
         connectTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("OpenLinkBroswerCommand"));
         connectFrame.GestureRecognizers.Add(connectTap);
@@ -155,8 +155,7 @@ public partial class BankPage : ContentPageBase
         banksCarousel.SetBinding(ItemsView.ItemsSourceProperty, new Binding("Items"));
         banksCarousel.SetBinding(CarouselView.CurrentItemChangedCommandProperty, new Binding("CurrentBankChangedCommand"));
         banksCarousel.SetBinding(CarouselView.CurrentItemProperty, new Binding("SelectedBank", BindingMode.TwoWay));
-        var bankTemplate = new hh { root = this };
-        banksCarousel.ItemTemplate = new DataTemplate(bankTemplate.LoadDataTemplate);
+        banksCarousel.ItemTemplate = new DataTemplate(new BankCardTemplate().LoadDataTemplate);
         banksLayout.Children.Add(banksCarousel);
 
         CardsindicatorView.HorizontalOptions = LayoutOptions.Center;
@@ -207,8 +206,7 @@ public partial class BankPage : ContentPageBase
         transactionsList.SetBinding(Kapitaal.Controls.CustomRefreshViewCollectionView.CanUseIncrementalLoadingProperty, new Binding("CanUseIncrementalLoading"));
         transactionsList.SetBinding(Kapitaal.Controls.CustomRefreshViewCollectionView.HasPagingProperty, new Binding("HasPaging"));
         transactionsList.SetBinding(Kapitaal.Controls.CustomRefreshViewCollectionView.HasMoreDataProperty, new Binding("HasMoreData"));
-        var transactionTemplate = new hi { root = this };
-        transactionsList.SetValue(Kapitaal.Controls.CustomRefreshViewCollectionView.ItemsDataTemplateProperty, new DataTemplate(transactionTemplate.LoadDataTemplate));
+        transactionsList.SetValue(Kapitaal.Controls.CustomRefreshViewCollectionView.ItemsDataTemplateProperty, LoadDataTemplate);
         transactionsGrid.Children.Add(transactionsList);
 
         var transactionsLoader = new Kapitaal.Controls.Loader();

@@ -1,4 +1,3 @@
-using Kapitaal.Views.Common;
 using Kapitaal.ViewModels.Dashboard.Menus;
 
 namespace Kapitaal.Views.Dashboard.MenuPages;

@@ -26,7 +26,7 @@ public partial class InvoicePage : ContentPageBase
 				Grid.SetRow (pdfFrame, 0);
 				// Dynamic resources update when the theme dictionary changes at runtime, unlike a
 				// fixed colour such as Colors.Red below.
-				pdfFrame.SetDynamicResource (Frame.BorderColorProperty, "NotificationColor");
+				pdfFrame.SetDynamicResource (Microsoft.Maui.Controls.Frame.BorderColorProperty, "NotificationColor");
 				pdfFrame.HeightRequest = 35.0;
 				pdfFrame.HasShadow = false;
 				pdfFrame.CornerRadius = 20f;
@@ -96,7 +96,7 @@ public partial class InvoicePage : ContentPageBase
 				Grid.SetColumn (addFrame, 3);
 				Grid.SetRow (addFrame, 1);
 					addFrame.SetDynamicResource (VisualElement.BackgroundColorProperty, "MainGold");
-					addFrame.SetDynamicResource (Frame.BorderColorProperty, "MainGold");
+					addFrame.SetDynamicResource (Microsoft.Maui.Controls.Frame.BorderColorProperty, "MainGold");
 					addFrame.HeightRequest = 35.0;
 					addFrame.HasShadow = false;
 					addFrame.CornerRadius = 15f;
@@ -104,7 +104,7 @@ public partial class InvoicePage : ContentPageBase
 							// equals "2", this trigger disables the add button and greys and fades
 							// it. Taps on a disabled frame do not reach AddToDataCommand, so the
 							// button cannot add items in that state.
-							addFrame.Triggers.Add (new DataTrigger (typeof (Frame)) {Binding = new Binding ("Status"), Value = "2", Setters = {new Setter () {Property = VisualElement.IsEnabledProperty, Value = false}, new Setter () {Property = VisualElement.BackgroundColorProperty, Value = Colors.Grey}, new Setter () {Property = Frame.BorderColorProperty, Value = Colors.Grey}, new Setter () {Property = VisualElement.OpacityProperty, Value = 0.4}}});
+							addFrame.Triggers.Add (new DataTrigger (typeof (Frame)) {Binding = new Binding ("Status"), Value = "2", Setters = {new Setter () {Property = VisualElement.IsEnabledProperty, Value = false}, new Setter () {Property = VisualElement.BackgroundColorProperty, Value = Colors.Grey}, new Setter () {Property = Microsoft.Maui.Controls.Frame.BorderColorProperty, Value = Colors.Grey}, new Setter () {Property = VisualElement.OpacityProperty, Value = 0.4}}});
 							// When Status equals "1", this trigger sets IsEnabled to true. Any
 							// other Status value leaves the frame at its default state.
 							addFrame.Triggers.Add (new DataTrigger (typeof (Frame)) {Binding = new Binding ("Status"), Value = "1", Setters = {new Setter () {Property = VisualElement.IsEnabledProperty, Value = true}}});

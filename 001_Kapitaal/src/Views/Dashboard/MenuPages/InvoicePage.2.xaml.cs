@@ -191,7 +191,7 @@ public partial class InvoicePage : ContentPageBase
             Binding = new Binding("Status"),
             Value = "2"
         };
-        paidFrameTrigger.Setters.Add(new Setter { Property = Frame.BorderColorProperty, Value = new DynamicResource("OkColor") });
+        paidFrameTrigger.Setters.Add(new Setter { Property = Microsoft.Maui.Controls.Frame.BorderColorProperty, Value = new DynamicResource("OkColor") });
         frame.Triggers.Add(paidFrameTrigger);
 
         var openFrameTrigger = new DataTrigger(typeof(Frame))
@@ -199,7 +199,7 @@ public partial class InvoicePage : ContentPageBase
             Binding = new Binding("Status"),
             Value = "1"
         };
-        openFrameTrigger.Setters.Add(new Setter { Property = Frame.BorderColorProperty, Value = new DynamicResource("OrangeWait") });
+        openFrameTrigger.Setters.Add(new Setter { Property = Microsoft.Maui.Controls.Frame.BorderColorProperty, Value = new DynamicResource("OrangeWait") });
         frame.Triggers.Add(openFrameTrigger);
 
         var statusLayout = new HorizontalStackLayout
@@ -334,7 +334,7 @@ public partial class InvoicePage : ContentPageBase
         expander.Header = headerGrid;
         // Details are built from LoadInvoiceDetailsTemplate through the lazy expander, so they are
         // created only when the row is expanded.
-        expander.SetValue(LazyExpander.ContentTemplateProperty, new ControlTemplate(LoadInvoiceDetailsTemplate));
+        expander.SetValue(LazyExpander.ContentTemplateProperty, new ControlTemplate(LoadDataTemplate));
 
         card.Children.Add(expander);
         cardGrid.Children.Add(card);

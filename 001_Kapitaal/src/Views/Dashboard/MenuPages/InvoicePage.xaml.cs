@@ -1,5 +1,6 @@
 using CommunityToolkit.Maui.Core;
 using Kapitaal.Controls;
+using Kapitaal.ViewModels.Dashboard.Menus;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Internals;
@@ -7,16 +8,17 @@ using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
 using UXDivers.Grial;
+using Toolbar = Kapitaal.Controls.Toolbar;
 
 namespace Kapitaal.Views.Dashboard.MenuPages;
 public partial class InvoicePage : ContentPageBase
 {
-    private InvoicesViewModel _viewModel;
+    private InvoicePageViewModel _viewModel;
     /// <summary>
     /// Resolved lazily on first use, so the menu tap never calls GetService before it is needed;
     /// later taps reuse the same instance.
     /// </summary>
-    private InvoicesViewModel ViewModel => _viewModel ??= GetService<InvoicesViewModel>();
+    private InvoicePageViewModel ViewModel => _viewModel ??= ServiceHelper.GetService<InvoicePageViewModel>();
 
     private InvoicePage ThisControl;
     private CustomRefreshViewCollectionView InvoiceCollectionView;
@@ -29,6 +31,10 @@ public partial class InvoicePage : ContentPageBase
     private async void TapGestureRecognizer_Tapped(object sender, EventArgs e)
     {
         await ViewModel.ShowMenu();
+    }
+
+    private void expander_ExpandedChanged(object sender, CommunityToolkit.Maui.Views.ExpandedChangedEventArgs e)
+    {
     }
 
     private void InitializeComponent()
@@ -96,7 +102,7 @@ public partial class InvoicePage : ContentPageBase
             Padding = new Thickness(5),
             Content = backLabel
         };
-        backFrame.SetDynamicResource(Frame.BorderColorProperty, "MainGold");
+        backFrame.SetDynamicResource(Microsoft.Maui.Controls.Frame.BorderColorProperty, "MainGold");
         var backTap = new TapGestureRecognizer();
         backTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BackCommand"));
         backFrame.GestureRecognizers.Add(backTap);
@@ -173,7 +179,7 @@ public partial class InvoicePage : ContentPageBase
         invoiceCollectionView.SetBinding(CustomRefreshViewCollectionView.CanUseIncrementalLoadingProperty, new Binding("CanUseIncrementalLoading"));
         invoiceCollectionView.SetBinding(CustomRefreshViewCollectionView.HasPagingProperty, new Binding("HasPaging"));
         invoiceCollectionView.SetBinding(CustomRefreshViewCollectionView.HasMoreDataProperty, new Binding("HasMoreData"));
-        invoiceCollectionView.SetValue(CustomRefreshViewCollectionView.ItemsDataTemplateProperty, new DataTemplate(LoadInvoiceItemTemplate));
+        invoiceCollectionView.SetValue(CustomRefreshViewCollectionView.ItemsDataTemplateProperty, new DataTemplate(LoadInvoiceTemplate));
         contentGrid.Children.Add(invoiceCollectionView);
 
         var loader = new Loader();

@@ -2,7 +2,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Kapitaal.Cells;
 using Kapitaal.Controls;
 using Kapitaal.Models;
-using Kapitaal.ViewModels.Dashboard.MenuPages;
 
 namespace Kapitaal.Views.Dashboard.MenuPages;
 

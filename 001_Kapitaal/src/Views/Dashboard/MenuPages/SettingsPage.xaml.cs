@@ -3,7 +3,7 @@ using Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific;
 
 namespace Kapitaal.Views.Dashboard.MenuPages;
 
-public partial class SettingsPage : Kapitaal.ContentPageBase
+public partial class SettingsPage : ContentPageBase
 {
 	public SettingsPage(SettingsPageViewModel vm) : base(vm)
 	{

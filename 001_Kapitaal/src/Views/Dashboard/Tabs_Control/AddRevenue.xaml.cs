@@ -17,4 +17,8 @@ public partial class AddRevenue
         NavigationPage.SetHasNavigationBar(this,false);
    
     }
+
+    private void DatePicker_DateSelected(object sender, DateChangedEventArgs e)
+    {
+    }
 }

@@ -1,12 +1,9 @@
 using Kapitaal.ViewModels.Dashboard;
-using Grial.ViewModels;
 using Kapitaal.Cells;
 using Kapitaal.Controls;
 using Kapitaal.Helpers;
-using Kapitaal.Mappers;
 using Kapitaal.Models;
 using Kapitaal.Services;
-using Kapitaal.Views.Authentication;
 using Mopups.Services;
 using UXDivers.Grial;
 

@@ -1,0 +1,5 @@
+namespace Kapitaal;
+
+public partial class ForgotPage : ContentPage
+{
+}

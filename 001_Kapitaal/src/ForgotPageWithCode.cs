@@ -1,0 +1,8 @@
+namespace Kapitaal;
+
+public partial class ForgotPageWithCode : ContentPage
+{
+    public void init(string email)
+    {
+    }
+}

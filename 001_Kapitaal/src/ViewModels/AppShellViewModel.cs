@@ -1,0 +1,5 @@
+namespace Kapitaal.ViewModels;
+
+public partial class AppShellViewModel : BaseViewModel
+{
+}

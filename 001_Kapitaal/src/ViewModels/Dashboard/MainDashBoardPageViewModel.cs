@@ -1,0 +1,5 @@
+namespace Kapitaal.ViewModels.Dashboard;
+
+public partial class MainDashBoardPageViewModel : BaseViewModel
+{
+}

@@ -1,0 +1,5 @@
+namespace Kapitaal.ViewModels.Dashboard.Menus;
+
+public partial class RelationViewModel : BaseViewModel
+{
+}

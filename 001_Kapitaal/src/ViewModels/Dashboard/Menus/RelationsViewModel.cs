@@ -1,0 +1,6 @@
+namespace Kapitaal.ViewModels.Dashboard.Menus;
+
+public partial class RelationsViewModel : BaseViewModel
+{
+    public Task ReloadAsync() => Task.CompletedTask;
+}

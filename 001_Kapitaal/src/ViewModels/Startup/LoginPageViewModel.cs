@@ -1,0 +1,8 @@
+namespace Kapitaal.ViewModels.Startup;
+
+public partial class LoginPageViewModel : BaseViewModel
+{
+    public void LoadViewModel()
+    {
+    }
+}

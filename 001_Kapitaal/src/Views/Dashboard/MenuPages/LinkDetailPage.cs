@@ -1,0 +1,5 @@
+namespace Kapitaal.Views.Dashboard.MenuPages;
+
+public partial class LinkDetailPage : ContentPage
+{
+}

@@ -1,0 +1,5 @@
+namespace Kapitaal.Views.Dashboard.MenuPages.SettingsSubPages;
+
+public partial class CompanyInfoEditPage : ContentPage
+{
+}

@@ -1,0 +1,5 @@
+namespace Kapitaal.Views.Dashboard.Tabs_Control;
+
+public partial class AddExpense : ContentPage
+{
+}

@@ -1,0 +1,83 @@
+using BookkeepingServer;
+using Kapitaal.Service;
+using Kapitaal.ViewModels;
+using MauiHost;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Hosting;
+using Mopups.Services;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Kapitaal.Tests;
+
+/// <summary>
+/// One run of the app as the host starts it: the stand-in server on a free loopback port, the
+/// app's settings pointed at it, a fresh device, MauiProgram.CreateMauiApp and the window.
+/// </summary>
+public sealed class AppHost : IAsyncDisposable
+{
+    public const string Email = "jan@devries-advies.nl";
+    public const string Password = "Welkom123!";
+    public const string Pin = "1234";
+
+    public ServerHost Server { get; private set; }
+    public MauiApp App { get; private set; }
+    public Window Window { get; private set; }
+
+    /// <summary>
+    /// Starts the app; signedIn stores a server token and the PIN first, as a returning user has.
+    /// </summary>
+    public static async Task<AppHost> StartAsync(bool signedIn = false)
+    {
+        var host = new AppHost { Server = await ServerHost.StartAsync() };
+        var url = host.Server.BaseAddress.ToString().TrimEnd('/');
+        Environment.SetEnvironmentVariable("KAPITAAL_API_URL", url);
+        Environment.SetEnvironmentVariable("KAPITAAL_KVK_URL", url + "/kvk");
+        Environment.SetEnvironmentVariable("KAPITAAL_STORE_URL", url + "/store");
+        Environment.SetEnvironmentVariable("KAPITAAL_DOCS_URL", url + "/docs");
+        DeviceHost.Install(Path.Combine(Path.GetTempPath(), "kapitaal-tests", Guid.NewGuid().ToString("N")));
+        BaseViewModel.User_Info = null;
+        BaseViewModel.Company_Info = null;
+
+        host.App = DeviceHost.Run(MauiProgram.CreateMauiApp);
+        if (signedIn)
+        {
+            var storage = host.Get<IStorageService>();
+            storage.SaveKeyValuePairAsync("Token", host.Server.State.Login(Email, Password));
+            storage.SaveKeyValuePairAsync("Pin", Pin);
+        }
+        host.Window = DeviceHost.StartApp(host.App);
+        await DeviceHost.IdleAsync();
+        return host;
+    }
+
+    public T Get<T>() => App.Services.GetRequiredService<T>();
+
+    /// <summary>The token the app holds.</summary>
+    public string Token => Get<IStorageService>().GetValue<string>("Token");
+
+    /// <summary>The page the user sees: the top modal page, else the current page of the navigation.</summary>
+    public Page CurrentPage => DeviceHost.Run(() =>
+    {
+        var page = Window.Page;
+        if (page.Navigation.ModalStack.Count > 0)
+            page = page.Navigation.ModalStack[^1];
+        return page switch
+        {
+            Shell shell => shell.CurrentPage,
+            NavigationPage navigation => navigation.CurrentPage,
+            _ => page
+        };
+    });
+
+    public async ValueTask DisposeAsync()
+    {
+        await DeviceHost.RunAsync(async () =>
+        {
+            while (MopupService.Instance.PopupStack.Count > 0)
+                await MopupService.Instance.PopAsync();
+        });
+        await Server.StopAsync();
+    }
+}
