@@ -1,6 +1,7 @@
 using BookkeepingServer;
 using Kapitaal.Service;
 using Kapitaal.ViewModels;
+using Kapitaal.Views.Startup;
 using MauiHost;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls;
@@ -50,6 +51,43 @@ public sealed class AppHost : IAsyncDisposable
         host.Window = DeviceHost.StartApp(host.App);
         await DeviceHost.IdleAsync();
         return host;
+    }
+
+    /// <summary>
+    /// Starts as a returning user and types the PIN, which opens the shell with the dashboard.
+    /// </summary>
+    public static async Task<AppHost> StartInShellAsync()
+    {
+        var host = await StartAsync(signedIn: true);
+        await host.EnterPinAsync(Pin);
+        await host.WaitUntilAsync(() => host.Window.Page is Shell { CurrentPage: not null });
+        return host;
+    }
+
+    /// <summary>Types the four digits into the PIN page that is showing.</summary>
+    public async Task EnterPinAsync(string pin)
+    {
+        DeviceHost.Run(() =>
+        {
+            var vm = ((PinCode)CurrentPage).viewModel;
+            vm.FirstPin = pin[0].ToString();
+            vm.SecondPin = pin[1].ToString();
+            vm.ThirdPin = pin[2].ToString();
+            vm.ForthPin = pin[3].ToString();
+        });
+        await DeviceHost.IdleAsync();
+    }
+
+    /// <summary>Waits (up to 10 s) until the condition, checked on the UI thread, holds.</summary>
+    public async Task WaitUntilAsync(Func<bool> condition)
+    {
+        for (var waited = 0; !DeviceHost.Run(condition); waited += 20)
+        {
+            if (waited > 10000)
+                throw new TimeoutException("The app did not reach the expected state.");
+            await Task.Delay(20);
+        }
+        await DeviceHost.IdleAsync();
     }
 
     public T Get<T>() => App.Services.GetRequiredService<T>();

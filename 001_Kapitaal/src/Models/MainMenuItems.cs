@@ -9,6 +9,12 @@ namespace Kapitaal.Models
         public string Icon { get; set; }
         public Type CreatorPage { get; set; }
         public Thickness Margen { get; set; }
+
+        /// <summary>
+        /// The kind of entry (Home, Tax, Bank ...), which picks its icon in the menu.
+        /// </summary>
+        public string Type { get; set; }
+        public string Title => Name;
         
 
         /// <summary>

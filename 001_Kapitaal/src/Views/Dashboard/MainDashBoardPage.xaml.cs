@@ -35,11 +35,7 @@ namespace Kapitaal.Views.Dashboard
             TAB3 = new TabItem();
 
             Resources = new ResourceDictionary();
-            Resources.SetAndLoadSource(
-                new Uri("/Styles/TabControl/AndroidTabResources.xaml;assembly=Kapitaal", UriKind.RelativeOrAbsolute),
-                "Styles/TabControl/AndroidTabResources.xaml",
-                typeof(MainDashBoardPage).Assembly,
-                null);
+            Resources.MergedDictionaries.Add(new AndroidTabResources());
 
             NavigationPage.SetHasBackButton(this, false);
             NavigationPage.SetHasNavigationBar(this, false);
