@@ -1,7 +1,6 @@
 using CommunityToolkit.Maui.Core.Platform;
 using CommunityToolkit.Maui.Extensions;
 using CommunityToolkit.Maui.Views;
-using Kapitaal.Resources.Styles;
 using Microsoft.Maui.Handlers;
 using Microsoft.Maui.Platform;
 using AndroidX.AppCompat.App;

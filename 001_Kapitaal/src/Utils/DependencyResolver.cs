@@ -9,10 +9,8 @@ using Kapitaal.Utils;
 using static Android.Content.ClipData;
 using Android.Icu.Text;
 using Android.Bluetooth;
-using Grial.MarkupExtensions;
 using Android.Widget;
 using Kapitaal.Views;
-using Grial.Services;
 
 namespace Kapitaal.Utils
 {
