@@ -240,6 +240,8 @@ namespace Kapitaal.Models
         public string LOGO_BANK { get; set; }
         [JsonIgnore]
         public Color BACK_COLOR { get; set; }
+        [JsonIgnore]
+        public System.Windows.Input.ICommand BankLinkActionCommand { get; set; }
     }
 
     public class Transaction

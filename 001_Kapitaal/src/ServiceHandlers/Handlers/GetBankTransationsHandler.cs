@@ -25,10 +25,11 @@ public class GetBankTransationsHandler : IRequestHandler<GetBankTransactionsRequ
         {
 
             // Paging values pass through unchanged; for example Size 20 and Index 2 give P_size 20
-            // and P_index 2.
+            // and P_index 2. ID names the account whose transactions are asked for.
             var model = new REQ
             {
                 UID = _storage.GetValue("Token", ""),
+                ID = request.PontoModel?.BACC_ID,
                 P_size = request.Size,
                 P_index = request.Index
             };

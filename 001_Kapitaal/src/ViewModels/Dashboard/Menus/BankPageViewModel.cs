@@ -47,6 +47,8 @@ public partial class BankPageViewModel : ListViewModelBase<PagedApiResponse<PONT
                 var bank = await new BankHelper(ApiManager).SetBankDetails(item);
                 item.LOGO_BANK = bank.LOGO_BANK;
                 item.BACK_COLOR = bank.BACK_COLOR;
+                // The card's link button opens this bank's connection page.
+                item.BankLinkActionCommand = new AsyncRelayCommand(() => OpenBankLink(item));
 
                 this.Items.Add(item);
             }
@@ -119,6 +121,15 @@ public partial class BankPageViewModel : ListViewModelBase<PagedApiResponse<PONT
             }
         });
     }
+
+    private Task OpenBankLink(PONTO bank) => BlockUserInputAndExecute(async () =>
+    {
+        string url = await connect_bank_link(StorageService.GetValue<string>("Token", ""), bank);
+        if (!string.IsNullOrWhiteSpace(url))
+        {
+            await Browser.Default.OpenAsync(new Uri(url));
+        }
+    });
 
     public async Task<string> create_bank_and_return_link()
     {

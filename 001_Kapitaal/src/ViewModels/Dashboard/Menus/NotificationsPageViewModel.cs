@@ -88,6 +88,9 @@ namespace Kapitaal.ViewModels.Dashboard.Menus
                 // A value that isn't a string gives a null id, which AssignDataToViewModel treats
                 // as no id.
                 id = query["Id"] as string;
+                // The list loads again when the page appears, also after an earlier visit, so the
+                // notification opens from the fresh list.
+                IsLoaded = false;
             }
             base.ApplyQueryAttributes(query);
         }

@@ -86,7 +86,7 @@ public partial class SubscriptionsPageViewModel : ListViewModelBase<PagedApiResp
             {
                 "0" => "Betalen",
                 "1" => "Betalen",
-                "2" => "Bettald",
+                "2" => "Betaald",
                 "6" => "Ontvangen",
                 "3" => "Removed",
                 "4" => "Incasso",

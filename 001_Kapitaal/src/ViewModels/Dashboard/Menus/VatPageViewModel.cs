@@ -65,10 +65,13 @@ public partial class VatPageViewModel :  ListViewModelBase<PagedApiResponse<ANG_
                         ID = "New"
                     };
                     is_there_task = true;
-                    // The pending row is inserted at index 0 of both collections, so it is shown
-                    // first and both lists keep the same order.
-                    Items.Insert(0, itemAG);
-                    AllItems.Insert(0, itemAG);
+                    // The pending row is inserted at index 0 of both collections on the first
+                    // page, so it is shown first and both lists keep the same order.
+                    if (PageIndex == 1)
+                    {
+                        Items.Insert(0, itemAG);
+                        AllItems.Insert(0, itemAG);
+                    }
 
                     break;
                 }
@@ -81,16 +84,18 @@ public partial class VatPageViewModel :  ListViewModelBase<PagedApiResponse<ANG_
 
         foreach (var itemAG in list)
         {
+            Items.Add(itemAG);
+            AllItems.Add(itemAG);
             // A server row still at STATUS "-1" is marked "1" only when no pending task row was
             // added.
             if(!is_there_task && itemAG.STATUS.ToLower() == "-1")
             {
                 await Updateitem(itemAG);
             }
-            Items.Add(itemAG);
-            AllItems.Add(itemAG);
         }
 
+        // An empty page ends the paging.
+        HasMoreData = list.Count > 0;
         IsRefreshing = false;
         await Task.Delay(10);
         IsLoaded = false;
@@ -100,14 +105,17 @@ public partial class VatPageViewModel :  ListViewModelBase<PagedApiResponse<ANG_
 
 
     /// <summary>
-    /// Both collections are emptied before each fetch, so AssignDataToViewModel adds the pending
-    /// row and the page results to empty lists.
+    /// Both collections are emptied before the first page is fetched, so AssignDataToViewModel
+    /// adds the pending row and the first page to empty lists, and later pages after them.
     /// </summary>
     protected override Func<Task<PagedApiResponse<ANG_ITEM>>> ApiManagerMethod => () =>
     {
         HasPaging = true;
-        Items = new ObservableCollection<ANG_ITEM>();
-        AllItems = new ObservableCollection<ANG_ITEM>();
+        if (PageIndex == 1)
+        {
+            Items = new ObservableCollection<ANG_ITEM>();
+            AllItems = new ObservableCollection<ANG_ITEM>();
+        }
         return Task.Run(async () =>
         {
             var r = await dil.Send(new GetTaxItemsRequest(new REQ { P_index = PageIndex, P_size = DynamicPageSize }));
@@ -380,12 +388,12 @@ public partial class VatPageViewModel :  ListViewModelBase<PagedApiResponse<ANG_
 
     private async Task Updateitem(ANG_ITEM item)
     {
-        // The item must be in Items. IndexOf returns -1 otherwise, and indexing then throws
-        // ArgumentOutOfRangeException. Items and AllItems must also hold the same rows at the same
-        // positions.
+        // The item must be in Items and AllItems. IndexOf returns -1 otherwise, and indexing then
+        // throws ArgumentOutOfRangeException. Each list keeps the row at its own position.
         var index = Items.IndexOf(item);
-        var item_1 = Items[Items.IndexOf(item)];
-        var item_2 = AllItems[Items.IndexOf(item)];
+        var allIndex = AllItems.IndexOf(item);
+        var item_1 = Items[index];
+        var item_2 = AllItems[allIndex];
 
         Items.Remove(item_1);
         AllItems.Remove(item_2);
@@ -396,7 +404,7 @@ public partial class VatPageViewModel :  ListViewModelBase<PagedApiResponse<ANG_
         // Removing and reinserting the row raises collection-changed events, so the list shows the
         // new status.
         Items.Insert(index, item_1);
-        AllItems.Insert(index, item_1);
+        AllItems.Insert(allIndex, item_1);
 
         await Task.Delay(100);
         OnPropertyChanged(nameof(Items));

@@ -93,9 +93,9 @@ public partial class BankPage : ContentPageBase
                 VerticalOptions = LayoutOptions.Center
             };
             balanceLabel.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
-            // The balance is formatted with "C2", which uses the current culture's currency symbol
-            // and always shows two decimals. For example, 1234.5 shows as "$1,234.50" under en-US.
-            balanceLabel.SetBinding(Label.TextProperty, new Binding("BLANCE", stringFormat: "{0:C2}"));
+            // The balance is in euros with two decimals, whatever culture the date helpers set:
+            // 1234.5 shows as "€ 1,234.50".
+            balanceLabel.SetBinding(Label.TextProperty, new Binding("BLANCE", stringFormat: "€ {0:N2}"));
             verticalStackLayout.Children.Add(balanceLabel);
 
             var accountCard = new CardView();

@@ -11,9 +11,15 @@ public partial class BankPage : ContentPageBase
     private BankPage ThisControl;
     private IndicatorView CardsindicatorView;
 
-    public BankPage()
+    public BankPage(BankPageViewModel vm) : base(vm)
     {
         InitializeComponent();
+    }
+
+    protected override async void OnAppearing()
+    {
+        base.OnAppearing();
+        await ((BankPageViewModel)ViewModel).LoadAsync();
     }
 
     /// <summary>
