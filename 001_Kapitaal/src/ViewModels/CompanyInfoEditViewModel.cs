@@ -83,9 +83,8 @@ namespace Kapitaal.ViewModels
                             Company_Info = (await ApiManager.GET_SETING(userId)).FirstOrDefault();
                         }
 
-                        // data refers to the same object as Company_Info, so the edits below also
-                        // change the cached record, even if the send fails.
-                        var data = Company_Info;
+                        // The edits go into a new record; Company_Info takes it only once it is saved.
+                        var data = new SETING();
 
                         data.NAME = EditedCompanyInfo.CompanyName;
                         data.CO_KVK = EditedCompanyInfo.CompanyKvk;
@@ -102,6 +101,7 @@ namespace Kapitaal.ViewModels
                         // previous page under the same "COMPANYINFO" key.
                         if (await ApiManager.SEND_SETING(data))
                         {
+                            Company_Info = data;
                             await DialogService.AlertAsync(async isClose =>
                             {
                                 var navigationParameter = new Dictionary<string, object>

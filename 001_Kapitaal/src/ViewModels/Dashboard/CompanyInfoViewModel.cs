@@ -36,8 +36,8 @@ namespace Kapitaal.ViewModels.Dashboard
         }
 
         /// <summary>
-        /// Loads the profile at most once until IsLoaded is cleared. Offline, it returns without
-        /// changing OriginalCompanyInfo and IsLoaded stays true.
+        /// Loads the profile at most once until IsLoaded is cleared. Offline or on a failed load,
+        /// IsLoaded is cleared again, so the next appearance tries again.
         /// </summary>
         public async Task LoadAsync()
         {
@@ -52,7 +52,10 @@ namespace Kapitaal.ViewModels.Dashboard
             try
             {
                 if (!await ConnectivityHelper.IsInternetAvailable())
+                {
+                    this.IsLoaded = false;
                     return;
+                }
 
 
                 var element = StorageService.GetValue<string>(Kapitaal.Service.StorageService.Keys.Token, "");
@@ -87,7 +90,7 @@ namespace Kapitaal.ViewModels.Dashboard
             }
             catch (Exception)
             {
-
+                this.IsLoaded = false;
             }
             finally
             {

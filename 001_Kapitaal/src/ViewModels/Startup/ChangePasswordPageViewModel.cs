@@ -62,9 +62,8 @@ public partial class ChangePasswordPageViewModel : BaseViewModel
 
     async void SaveCommandExecuted(object item)
     {
-        // The match ignores surrounding spaces and case: "Secret " and "secret" match, while
-        // NewPassword is sent as typed.
-        if(NewPassword.Trim().ToLower() != ConfirmPassword.Trim().ToLower())
+        // The confirmation must equal the new password exactly, as it is sent as typed.
+        if(NewPassword != ConfirmPassword)
         {
             
             await DialogService.AlertAsync(async (isClose) =>

@@ -1,0 +1,211 @@
+using System.Windows.Input;
+using Kapitaal.Models;
+using Kapitaal.Service;
+using Kapitaal.ViewModels;
+using Kapitaal.ViewModels.Dashboard;
+using Kapitaal.ViewModels.Startup;
+using Kapitaal.Views.Dashboard.MenuPages;
+using Kapitaal.Views.Dashboard.MenuPages.SettingsSubPages;
+using Kapitaal.Views.Popups;
+using Kapitaal.Views.Startup;
+using MauiHost;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Mopups.Services;
+
+namespace Kapitaal.Tests;
+
+/// <summary>Settings, account, password and company info (A1-A4).</summary>
+public class AccountTests
+{
+    static async Task<AppHost> StartAsync()
+    {
+        var host = await AppHost.StartInShellAsync();
+        await host.WaitUntilAsync(() => BaseViewModel.Company_Info != null && BaseViewModel.User_Info != null);
+        return host;
+    }
+
+    /// <summary>Runs the command on the UI thread and waits until the app is at the page T.</summary>
+    static async Task<T> RunAsync<T>(AppHost host, ICommand command, object parameter = null) where T : Page
+    {
+        DeviceHost.Run(() => command.Execute(parameter));
+        await host.WaitUntilAsync(() => host.CurrentPage is T);
+        return (T)host.CurrentPage;
+    }
+
+    static Task<SettingsPage> OpenSettingsAsync(AppHost host)
+    {
+        var menu = host.Get<AppShellViewModel>();
+        return RunAsync<SettingsPage>(host, menu.OpenPageCommand, menu.MenuItems.Single(m => m.Type == "Settings"));
+    }
+
+    static async Task<AccountInfo> OpenAccountAsync(AppHost host)
+    {
+        var settings = (SettingsPageViewModel)(await OpenSettingsAsync(host)).ViewModel;
+        return await RunAsync<AccountInfo>(host, settings.SettingsSelectedCommand, settings.Items[0]);
+    }
+
+    /// <summary>The message of the alert popup on top; presses its OK button.</summary>
+    static async Task<string> AnswerAlertAsync(AppHost host)
+    {
+        await host.WaitUntilAsync(() => MopupService.Instance.PopupStack.LastOrDefault() is AlertPopup);
+        var message = DeviceHost.Run(() =>
+        {
+            var popup = MopupService.Instance.PopupStack[^1];
+            ((IButton)popup.GetVisualTreeDescendants().OfType<Button>().Single()).Clicked();
+            return popup.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text).Last(t => !string.IsNullOrEmpty(t));
+        });
+        await DeviceHost.IdleAsync();
+        return message;
+    }
+
+    static string Text(AppHost host, string key) => host.Get<ILocalizer>().Localize(key);
+
+    [Fact]
+    public async Task SettingsEntriesOpenAccountAndCompanyPages()
+    {
+        await using var host = await StartAsync();
+        var settings = (SettingsPageViewModel)(await OpenSettingsAsync(host)).ViewModel;
+
+        Assert.Equal(new[] { "Mijn account", "Bedrijfsgegevens" }, settings.Items.Select(i => i.LableMenu));
+        await RunAsync<AccountInfo>(host, settings.SettingsSelectedCommand, settings.Items[0]);
+        await RunAsync<SettingsPage>(host, host.Get<AccountInfoViewModel>().BackCommand);
+        await RunAsync<CompanyInfoPage>(host, settings.SettingsSelectedCommand, settings.Items[1]);
+    }
+
+    [Fact]
+    public async Task AccountShowsUserAndLogoChangesPinAndLogsOut()
+    {
+        await using var host = await StartAsync();
+        var user = host.Server.State.Users[0];
+        lock (host.Server.State)
+            user.Logo = new BookkeepingServer.Data.INPUT { UID = user.User.ID, FILE_NA = "logo.png", FILE_CONTENT = [1, 2, 3] };
+        await OpenAccountAsync(host);
+        var vm = host.Get<AccountInfoViewModel>();
+        Assert.Equal((user.User.NAME, user.User.EMAIL), (vm.UserName, vm.Email));
+        Assert.NotNull(vm.CompanyLogo);
+
+        // The logo options: remove the logo.
+        var popup = await RunAsync<LogoOptionsPopup>(host, vm.LogoTappedCommand);
+        DeviceHost.Run(() =>
+        {
+            var remove = popup.GetVisualTreeDescendants().OfType<View>().SelectMany(v => v.GestureRecognizers).OfType<TapGestureRecognizer>()
+                .Single(t => t.CommandParameter is ActionsItems { ActionId: 2 });
+            remove.Command.Execute(remove.CommandParameter);
+        });
+        await host.WaitUntilAsync(() => host.CurrentPage is AccountInfo && vm.CompanyLogo == null);
+        Assert.Null(user.Logo);
+
+        // A picked picture (MediaService stops on MAUI Permissions here) becomes the logo.
+        await vm.SaveLogoAsync(new MediaFileResult { FileName = "nieuw.png", Bytes = [4, 5, 6] });
+        Assert.Equal(new byte[] { 4, 5, 6 }, user.Logo.FILE_CONTENT);
+        Assert.NotNull(vm.CompanyLogo);
+
+        // Change PIN: the PIN page with its back button, the new PIN twice.
+        var pin = await RunAsync<PinCode>(host, vm.SecurityCommand, vm.Items.Single(i => i.Route == nameof(PinCode)));
+        Assert.True(DeviceHost.Run(() => pin.FindByName<View>("PageToolbar").IsVisible));
+        await host.EnterPinAsync("5678");
+        await host.EnterPinAsync("5678");
+        await host.WaitUntilAsync(() => host.Get<IStorageService>().GetValue<string>("Pin") == "5678");
+
+        await OpenAccountAsync(host);
+        await RunAsync<LoginPage>(host, vm.LogoutCommand);
+        Assert.Equal("", host.Token ?? "");
+        Assert.Equal("", host.Get<IStorageService>().GetValue<string>("Pin") ?? "");
+    }
+
+    [Fact]
+    public async Task ChangedPasswordSignsIn()
+    {
+        await using var host = await StartAsync();
+        var account = host.Get<AccountInfoViewModel>();
+        await OpenAccountAsync(host);
+        var page = await RunAsync<ChangePasswordPage>(host, account.SecurityCommand, account.Items.Single(i => i.Route == nameof(ChangePasswordPage)));
+        var vm = (ChangePasswordPageViewModel)page.BindingContext;
+        DeviceHost.Run(() => (vm.OldPassword, vm.NewPassword, vm.ConfirmPassword) = (AppHost.Password, "Nieuw456!", "Nieuw456!"));
+
+        DeviceHost.Run(() => vm.SaveCommand.Execute(null));
+        Assert.Equal(Text(host, "ChangePasswordSuccessMessage"), await AnswerAlertAsync(host));
+        await host.WaitUntilAsync(() => host.CurrentPage is AccountInfo);
+        Assert.NotNull(host.Server.State.Login(AppHost.Email, "Nieuw456!"));
+        Assert.Null(host.Server.State.Login(AppHost.Email, AppHost.Password));
+    }
+
+    [Theory]
+    [InlineData(AppHost.Password, "Nieuw456!", "nieuw456!", "ChangePasswordPagePasswordDoesNotMatchedMessage")]
+    [InlineData(AppHost.Password, "Nieuw456!", "Nieuw456! ", "ChangePasswordPagePasswordDoesNotMatchedMessage")]
+    [InlineData("Fout123!", "Nieuw456!", "Nieuw456!", "ChangePasswordErrorMessage")]
+    public async Task PasswordIsKeptWhenConfirmationOrOldPasswordIsWrong(string old, string password, string confirm, string messageKey)
+    {
+        await using var host = await StartAsync();
+        var page = await RunAsync<ChangePasswordPage>(host, new Command(() => Shell.Current.GoToAsync(nameof(ChangePasswordPage))));
+        var vm = (ChangePasswordPageViewModel)page.BindingContext;
+        DeviceHost.Run(() => (vm.OldPassword, vm.NewPassword, vm.ConfirmPassword) = (old, password, confirm));
+
+        DeviceHost.Run(() => vm.SaveCommand.Execute(null));
+        Assert.Equal(Text(host, messageKey), await AnswerAlertAsync(host));
+        Assert.NotNull(host.Server.State.Login(AppHost.Email, AppHost.Password));
+    }
+
+    [Fact]
+    public async Task EditedCompanyInfoShowsAndIsKeptForInvoices()
+    {
+        await using var host = await StartAsync();
+        var view = host.Get<CompanyInfoViewModel>();
+        await RunAsync<CompanyInfoPage>(host, new Command(() => Shell.Current.GoToAsync(nameof(CompanyInfoPage))));
+        Assert.Equal(host.Server.State.Users[0].Setting.NAME, view.OriginalCompanyInfo.CompanyName);
+
+        var edit = (CompanyInfoEditViewModel)(await RunAsync<CompanyInfoEditPage>(host, view.EditCommand)).ViewModel;
+        DeviceHost.Run(() => { edit.EditedCompanyInfo.CompanyName = "Nieuwe Naam BV"; edit.EditedCompanyInfo.City = "Utrecht"; });
+        DeviceHost.Run(() => edit.SaveCompanyInfoCommand.Execute(null));
+        Assert.Equal(Text(host, "CompanyUpdateSuccessMessage"), await AnswerAlertAsync(host));
+
+        await host.WaitUntilAsync(() => host.CurrentPage is CompanyInfoPage && view.OriginalCompanyInfo.CompanyName == "Nieuwe Naam BV");
+        Assert.Equal("Utrecht", view.OriginalCompanyInfo.City);
+        Assert.Equal(("Nieuwe Naam BV", "Utrecht"), (host.Server.State.Users[0].Setting.NAME, host.Server.State.Users[0].Setting.CITY));
+        // What the next invoice carries as UserCompanyInfo.
+        Assert.Equal(("Nieuwe Naam BV", "Utrecht"), (BaseViewModel.Company_Info.NAME, BaseViewModel.Company_Info.CITY));
+    }
+
+    [Fact]
+    public async Task FailedCompanySaveKeepsTheSavedValues()
+    {
+        await using var host = await StartAsync();
+        var view = host.Get<CompanyInfoViewModel>();
+        await RunAsync<CompanyInfoPage>(host, new Command(() => Shell.Current.GoToAsync(nameof(CompanyInfoPage))));
+        var name = view.OriginalCompanyInfo.CompanyName;
+        var edit = (CompanyInfoEditViewModel)(await RunAsync<CompanyInfoEditPage>(host, view.EditCommand)).ViewModel;
+        DeviceHost.Run(() => edit.EditedCompanyInfo.CompanyName = "Niet Opgeslagen BV");
+        host.Get<IStorageService>().SaveKeyValuePairAsync("Token", "verlopen");
+
+        DeviceHost.Run(() => edit.SaveCompanyInfoCommand.Execute(null));
+        Assert.Equal(Text(host, "CompanyUpdateErrorSuccessMessage"), await AnswerAlertAsync(host));
+        Assert.Equal(name, BaseViewModel.Company_Info.NAME);
+        Assert.Equal(name, host.Server.State.Users[0].Setting.NAME);
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public async Task FailedCompanyLoadIsTriedAgain(bool offline)
+    {
+        await using var host = await StartAsync();
+        var storage = host.Get<IStorageService>();
+        var token = host.Token;
+        BaseViewModel.Company_Info = null;
+        if (offline)
+            DeviceHost.Online = false;
+        else
+            storage.SaveKeyValuePairAsync("Token", "verlopen");
+        var view = host.Get<CompanyInfoViewModel>();
+        await RunAsync<CompanyInfoPage>(host, new Command(() => Shell.Current.GoToAsync(nameof(CompanyInfoPage))));
+        Assert.Null(view.OriginalCompanyInfo);
+
+        DeviceHost.Online = true;
+        storage.SaveKeyValuePairAsync("Token", token);
+        await RunAsync<Kapitaal.Views.Dashboard.MainDashBoardPage>(host, view.BackCommand);
+        await RunAsync<CompanyInfoPage>(host, new Command(() => Shell.Current.GoToAsync(nameof(CompanyInfoPage))));
+        await host.WaitUntilAsync(() => view.OriginalCompanyInfo != null);
+        Assert.Equal(host.Server.State.Users[0].Setting.NAME, view.OriginalCompanyInfo.CompanyName);
+    }
+}
