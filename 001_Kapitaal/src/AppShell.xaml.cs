@@ -27,6 +27,7 @@ public partial class AppShell : Shell
         Routing.RegisterRoute(nameof(AddLineInvoice), typeof(AddLineInvoice));
         Routing.RegisterRoute(nameof(RelationPage), typeof(RelationPage));
         Routing.RegisterRoute(nameof(MessageboxPage), typeof(MessageboxPage));
+        Routing.RegisterRoute(nameof(CreateRelationPage), typeof(CreateRelationPage));
         Routing.RegisterRoute(nameof(BankPage), typeof(BankPage));
         Routing.RegisterRoute(nameof(VatPage), typeof(VatPage));
         Routing.RegisterRoute(nameof(SubscriptionPage), typeof(SubscriptionPage));

@@ -66,7 +66,7 @@ public partial class CreateRelationViewModel : BaseViewModel
                 // "nl" default below.
                 SelectedCountry = CountryHelper.GetCountries().Select(s => new CountryModel(s)).ToList().Where(f => f.Alpha2Code.Trim().ToLower() == NewRelation.Relation_country.Trim().ToLower()).FirstOrDefault();
             }
-            if (SelectCountryCommand != null)
+            if (SelectedCountry != null)
             {
                 IsCountrySelected = true;
             }
@@ -91,6 +91,12 @@ public partial class CreateRelationViewModel : BaseViewModel
         }
         else
         {
+            // The view model is shared by every visit: a new relation starts from an empty form,
+            // so it is neither saved over the relation edited last nor filled with its fields.
+            relation = null;
+            NewRelation = new RelationsItems();
+            NewRelation.InitializeId();
+            SelectedCountry = null;
             // Only the first call presets the company type. Later calls on the create path keep
             // whatever type the user picked.
             if (First_run)
