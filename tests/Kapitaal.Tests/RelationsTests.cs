@@ -141,7 +141,7 @@ public class RelationsTests
         await host.WaitUntilAsync(() => host.CurrentPage is MessageboxPage && !list.IsBusy);
 
         vm = await NewRelationAsync(host, list, 3);
-        Assert.Null(vm.NewRelation.FirstName);
+        Assert.Equal(("Nieuwe relatie", null), (vm.Title, vm.NewRelation.FirstName));
         vm.NewRelation.FirstName = "Kees";
         vm.NewRelation.LastName = "Smit";
         Press(host, vm.SaveCommand);

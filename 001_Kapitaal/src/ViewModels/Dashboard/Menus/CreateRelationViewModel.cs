@@ -54,6 +54,8 @@ public partial class CreateRelationViewModel : BaseViewModel
 
     public override async void ApplyQueryAttributes(IDictionary<string, object> query)
     {
+        // The view model is shared by every visit: the country of the last visit is not kept.
+        SelectedCountry = null;
         if (query.ContainsKey("REL"))
         {
             Title = Localizer.Localize("EditRelationPageTitle");
@@ -91,12 +93,12 @@ public partial class CreateRelationViewModel : BaseViewModel
         }
         else
         {
-            // The view model is shared by every visit: a new relation starts from an empty form,
-            // so it is neither saved over the relation edited last nor filled with its fields.
+            // A new relation starts from an empty form, so it is neither saved over the relation
+            // edited last nor filled with its fields.
+            Title = Localizer.Localize("CreateRelationPageTitle");
             relation = null;
             NewRelation = new RelationsItems();
             NewRelation.InitializeId();
-            SelectedCountry = null;
             // Only the first call presets the company type. Later calls on the create path keep
             // whatever type the user picked.
             if (First_run)
