@@ -33,6 +33,8 @@ public partial class AppShell : Shell
         Routing.RegisterRoute(nameof(NotificationsPage), typeof(NotificationsPage));
         Routing.RegisterRoute(nameof(LinkLibraryPage), typeof(LinkLibraryPage));
         Routing.RegisterRoute(nameof(LinkDetailPage), typeof(LinkDetailPage));
+        Routing.RegisterRoute(nameof(ChatPage), typeof(ChatPage));
+        Routing.RegisterRoute(nameof(ReportPage), typeof(ReportPage));
         Routing.RegisterRoute(nameof(EmptyStatePage), typeof(EmptyStatePage));
         Routing.RegisterRoute(nameof(SettingsPage), typeof(SettingsPage));
         Routing.RegisterRoute(nameof(AccountInfo), typeof(AccountInfo));

@@ -85,6 +85,8 @@ public static class MauiProgram
         builder.Services.AddSingleton<IPopupNavigation>(MopupService.Instance);
         builder.Services.AddSingleton<ICultureService, CultureService>();
         builder.Services.AddSingleton<IUserService, UserService>();
+        builder.Services.AddSingleton<AudioService>();
+        builder.Services.AddSingleton<AudioPlaybackService>();
 #if ANDROID
         builder.Services.AddSingleton<IKeyboardHelper, Platforms.Android.KeyboardHelperAndroid>();
         builder.Services.AddSingleton<IImageResizer, Platforms.Android.Renderers.ImageResizer>();

@@ -163,6 +163,7 @@ public static class DeviceHost
     {
         var context = new MauiContext(new HostServices(app.Services));
         var application = app.Services.GetRequiredService<IApplication>();
+        IPlatformApplication.Current = new HostPlatformApplication(app.Services, application);
         Attach(new HostAppHandler(), application, context);
 
         var window = (Window)application.CreateWindow(new ActivationState(context));

@@ -91,3 +91,10 @@ sealed class HostPageHandler() : ViewHandler<IView, object>(new PropertyMapper<I
 {
     protected override object CreatePlatformView() => new();
 }
+
+// The platform application Android's MauiApplication is: the app's services and the application.
+sealed class HostPlatformApplication(IServiceProvider services, IApplication application) : IPlatformApplication
+{
+    public IServiceProvider Services => services;
+    public IApplication Application => application;
+}

@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using Kapitaal.Models;
+using Kapitaal.Views;
 using Kapitaal.Views.Dashboard;
 using Kapitaal.Views.Dashboard.MenuPages;
 
@@ -24,6 +25,8 @@ public partial class AppShellViewModel : BaseViewModel
             Entry("Subscriptions", "AppShellSubscriptionsString", typeof(SubscriptionPage)),
             Entry("Notifications", "AppShellNotificationsString", typeof(NotificationsPage)),
             Entry("Link", "AppShelLinkString", typeof(LinkLibraryPage)),
+            Entry("Chat", "AppShellChatString", typeof(ChatPage)),
+            Entry("Report", "AppShellReportString", typeof(ReportPage)),
             Entry("Settings", "AppShellSettingsString", typeof(SettingsPage)),
         };
     }

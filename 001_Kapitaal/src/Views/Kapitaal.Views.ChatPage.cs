@@ -47,12 +47,12 @@ public partial class ChatPage : ContentPageBase
 
 		var chatTemplateSelector = new global::Kapitaal.Views.Helpers.ChatDataTemplateSelector
 		{
-			LeftTextMessageItemTemplate = new DataTemplate(typeof(global::Kapitaal.Views.Templates.Chat.LeftTextChatItemTemplate)),
-			RightTextMessageItemTemplate = new DataTemplate(typeof(global::Kapitaal.Views.Templates.Chat.RightTextChatItemTemplate)),
-			LeftFileMessageItemTemplate = new DataTemplate(typeof(global::Kapitaal.Views.Templates.Chat.LeftFileChatItemTemplate)),
-			RightFileMessageItemTemplate = new DataTemplate(typeof(global::Kapitaal.Views.Templates.Chat.RightFileChatItemTemplate)),
-			LeftAudioMessageItemTemplate = new DataTemplate(typeof(global::Kapitaal.Views.Templates.Chat.LeftFileAudioTemplate)),
-			RightAudioMessageItemTemplate = new DataTemplate(typeof(global::Kapitaal.Views.Templates.Chat.RightFileAudioTemplate)),
+			LeftTextMessageItemTemplate = new DataTemplate(typeof(global::Kapitaal.Views.Templates.Chat.LeftTextMessageItemTemplate)),
+			RightTextMessageItemTemplate = new DataTemplate(typeof(global::Kapitaal.Views.Templates.Chat.RightTextMessageItemTemplate)),
+			LeftFileMessageItemTemplate = new DataTemplate(typeof(global::Kapitaal.Views.Templates.Chat.LeftFileMessageItemTemplate)),
+			RightFileMessageItemTemplate = new DataTemplate(typeof(global::Kapitaal.Views.Templates.Chat.RightFileMessageItemTemplate)),
+			LeftAudioMessageItemTemplate = new DataTemplate(typeof(global::Kapitaal.Views.Templates.Chat.LeftAudioMessageItemTemplate)),
+			RightAudioMessageItemTemplate = new DataTemplate(typeof(global::Kapitaal.Views.Templates.Chat.RightAudioMessageItemTemplate)),
 		};
 		var inverseBooleanConverter = new global::Kapitaal.Views.Helpers.InverseBooleanConverter();
 		resources.Add("ChatDataTemplateSelector", chatTemplateSelector);
@@ -78,11 +78,11 @@ public partial class ChatPage : ContentPageBase
 
 		/* Toolbar */
 		Grid.SetRow(Toolbar, 0);
-		Toolbar.SetValue(Layout.PaddingProperty, new Thickness(10, 12));
+		Toolbar.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(10, 12));
 		Toolbar.SetDynamicResource(VisualElement.BackgroundColorProperty, "BasePageColor");
 
 		var toolBarLeftView = new Frame();
-		toolBarLeftView.SetDynamicResource(Frame.BorderColorProperty, "MainGold");
+		toolBarLeftView.SetDynamicResource(Microsoft.Maui.Controls.Frame.BorderColorProperty, "MainGold");
 		toolBarLeftView.CornerRadius = 5;
 		toolBarLeftView.HasShadow = false;
 		toolBarLeftView.HorizontalOptions = LayoutOptions.Start;
@@ -350,7 +350,7 @@ public partial class ChatPage : ContentPageBase
 			style.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = background });
 			style.Setters.Add(new Setter { Property = Button.TextColorProperty, Value = Colors.White });
 			style.Setters.Add(new Setter { Property = Button.CornerRadiusProperty, Value = 10 });
-			style.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(5, 0) });
+			style.Setters.Add(new Setter { Property = Microsoft.Maui.Controls.View.MarginProperty, Value = new Thickness(5, 0) });
 			return style;
 		}
 

@@ -1,5 +1,7 @@
 using MediatR;
 using Kapitaal.ViewModels.Dashboard;
+using Kapitaal.ViewModels.Dashboard.Menus;
+using Kapitaal.Views.Templates.Report;
 using Kapitaal.Views.Helpers;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -17,6 +19,19 @@ public partial class ReportPage : ContentPageBase
     private CardView ReportCardView;
     private CarouselView CaroselView;
     private IndicatorView chartssindicatorView;
+    private readonly ReportPageViewModel _viewModel;
+
+    public ReportPage(ReportPageViewModel viewModel) : base(viewModel)
+    {
+        _viewModel = viewModel;
+        InitializeComponent();
+    }
+
+    protected override async void OnAppearing()
+    {
+        base.OnAppearing();
+        await _viewModel.LoadAsync();
+    }
 
     /// <summary>
     /// The page's own Resources must hold the menu templates before the FloatingMenu reads them by
@@ -78,7 +93,7 @@ public partial class ReportPage : ContentPageBase
             BackgroundColor = Colors.Transparent,
             Padding = new Thickness(5)
         };
-        backFrame.SetDynamicResource(Frame.BorderColorProperty, "MainGold");
+        backFrame.SetDynamicResource(Microsoft.Maui.Controls.Frame.BorderColorProperty, "MainGold");
         var backTap = new TapGestureRecognizer();
         backTap.SetBinding(TapGestureRecognizer.CommandProperty, "BackCommand");
         backFrame.GestureRecognizers.Add(backTap);
@@ -174,7 +189,7 @@ public partial class ReportPage : ContentPageBase
             Loop = false,
             VerticalOptions = LayoutOptions.StartAndExpand,
             HorizontalScrollBarVisibility = ScrollBarVisibility.Never,
-            ItemTemplate = new DataTemplate(CreateCardItem)
+            ItemTemplate = reportDataTemplateSelector
         };
         AutomationProperties.SetIsInAccessibleTree(CaroselView, false);
         CaroselView.SetBinding(CarouselView.CurrentItemChangedCommandProperty, "CloseKeyboardCommand");
@@ -213,6 +228,20 @@ public partial class ReportPage : ContentPageBase
         return ((Microsoft.Maui.Controls.Xaml.IMarkupExtension<Binding>)new TranslateExtension { Key = key }).ProvideValue(null);
     }
 
+    private static object CreateReadonlyCardItem() => new ReadonlyCardItemTemplate();
+
+    private static object CreateEditableCardItem() => new EditableCardItemTemplate();
+
+    private static object CreateChartCardItem() => new ChartCardItemTemplate();
+
+    // The menu shows its items; closed, only the close mark.
+    private static object CreateFloatingMenuOpenButton() => new ContentPresenter();
+
+    private static object CreateFloatingMenuCloseButton() => new Label { Text = "✕", FontSize = 18, VerticalOptions = LayoutOptions.Center };
+
+    // A tap beside the cards closes the keyboard, as the cards' own taps do.
+    private void TapGestureRecognizer_Tapped1(object sender, TappedEventArgs e) => _viewModel.CloseKeyboardCommand.Execute(null);
+
     private static FloatingMenuItem CreateMenuItem(int index)
     {
         var item = new FloatingMenuItem
@@ -228,7 +257,7 @@ public partial class ReportPage : ContentPageBase
             Padding = new Thickness(20, 5)
         };
         buttonGrid.SetDynamicResource(VisualElement.BackgroundColorProperty, "MainColorBackGround");
-        buttonGrid.SetValue(Effects.CornerRadiusProperty, new CornerRadius(18));
+        buttonGrid.SetValue(UXDivers.Grial.Effects.CornerRadiusProperty, new CornerRadius(18));
 
         var buttonLabel = new Label
         {
