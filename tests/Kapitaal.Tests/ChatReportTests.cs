@@ -89,6 +89,25 @@ public class ChatReportTests
     }
 
     [Fact]
+    public async Task ChatKeepsTheTypedMessageWhenTheServerRefusesIt()
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var vm = (ChatPageViewModel)(await OpenMenuAsync<ChatPage>(host, "Chat")).BindingContext;
+        await host.WaitUntilAsync(() => vm.GroupedItems.Count == 2);
+        lock (host.Server.State)
+            host.Server.State.Tokens.Clear();
+
+        await DeviceHost.RunAsync(() =>
+        {
+            vm.Message = "Hallo";
+            return vm.SendCommand.ExecuteAsync(null);
+        });
+        Assert.Equal("Hallo", vm.Message);
+        Assert.Equal(3, ServerChat(host).Count);
+        Assert.Equal(3, Shown(vm).Count);
+    }
+
+    [Fact]
     public async Task ChatSendsAFileAndAVoiceNote()
     {
         await using var host = await AppHost.StartInShellAsync();

@@ -234,7 +234,7 @@ public partial class ReportPage : ContentPageBase
 
     private static object CreateChartCardItem() => new ChartCardItemTemplate();
 
-    // The menu shows its items; closed, only the close mark.
+    // The filter menu presents its items as they are; its close button is a plain mark.
     private static object CreateFloatingMenuOpenButton() => new ContentPresenter();
 
     private static object CreateFloatingMenuCloseButton() => new Label { Text = "✕", FontSize = 18, VerticalOptions = LayoutOptions.Center };
