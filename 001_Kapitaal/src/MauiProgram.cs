@@ -102,6 +102,9 @@ public static class MauiProgram
             else if (typeof(Page).IsAssignableFrom(type))
                 builder.Services.AddTransient(type);
         }
+        // Each PIN page gets its own view model, so a PIN page no longer shown does not act on the
+        // digits typed into the next one.
+        builder.Services.AddTransient<Kapitaal.ViewModels.Startup.PinCodeViewModel>();
 
         var app = builder.Build();
         ServiceHelper.Initialize(app.Services);

@@ -124,9 +124,9 @@ public partial class PinCodeViewModel : BaseViewModel
             manufacturer = DeviceInfo.Manufacturer,
             model = DeviceInfo.Model,
             deviceType = DeviceInfo.DeviceType,
-            idiom = DeviceInfo.Idiom,
+            idiom = DeviceInfo.Idiom.ToString(),
             osVersion = $"{DeviceInfo.Version.Major}.{DeviceInfo.Version.Minor}.{DeviceInfo.Version.Build}",
-            platform = DeviceInfo.Platform,
+            platform = DeviceInfo.Platform.ToString(),
             screenSize = new
             {
                 width = DeviceDisplay.MainDisplayInfo.Width / DeviceDisplay.MainDisplayInfo.Density,

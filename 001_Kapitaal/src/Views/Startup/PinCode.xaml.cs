@@ -118,7 +118,6 @@ public partial class PinCode : ContentPageBase, IQueryAttributable
                         Pin2.Text = "";
                         Pin3.Text = "";
                         Pin4.Text = "";
-                        PinsLabel.Text = _localizer.Localize($"{nameof(AppResources.EnterYourPinCodeString)}");
                         vm.IncrementIncorrectAttempts();
                         Pin1.Focus();
                     }
@@ -154,7 +153,6 @@ public partial class PinCode : ContentPageBase, IQueryAttributable
                         Pin2.Text = "";
                         Pin3.Text = "";
                         Pin4.Text = "";
-                        PinsLabel.Text = _localizer.Localize($"{nameof(AppResources.EnterYourPinCodeString)}");
                         vm.IncrementIncorrectAttempts();
                     }
                 }

@@ -1,5 +1,0 @@
-namespace Kapitaal;
-
-public partial class ForgotPage : ContentPage
-{
-}

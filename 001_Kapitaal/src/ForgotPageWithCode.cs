@@ -1,8 +1,0 @@
-namespace Kapitaal;
-
-public partial class ForgotPageWithCode : ContentPage
-{
-    public void init(string email)
-    {
-    }
-}
