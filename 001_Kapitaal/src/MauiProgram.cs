@@ -102,6 +102,8 @@ public static class MauiProgram
             else if (typeof(Page).IsAssignableFrom(type))
                 builder.Services.AddTransient(type);
         }
+        // The invoice form starts empty on each page and lets go of its messages on Back.
+        builder.Services.AddTransient<Kapitaal.ViewModels.Dashboard.Menus.CreateInvoiceViewModel>();
 
         var app = builder.Build();
         ServiceHelper.Initialize(app.Services);

@@ -99,6 +99,8 @@ internal static class Api
             .OrderByDescending(Books.BookingDate).ThenByDescending(b => Books.IdNum(b.ID)), r))),
         ["POST_M_INPUT"] = c => c.As<MAIN_INPUT>(b => b.UID, (b, u) =>
         {
+            // A booking made from an invoice carries the invoice's id in REL_ID: that invoice is booked from then on.
+            if (u.Invoices.FirstOrDefault(i => i.Id == b.REL_ID) is { } invoice) invoice.Status = "2";
             b.ID = c.S.NextId();
             b.UID = b.ACID = u.User.ID;
             if (b.FILE_CONTENT is { Length: > 0 })

@@ -61,8 +61,8 @@ public static class Books
         i.InvoiceItems ??= new();
         i.Status = string.IsNullOrEmpty(i.Status) ? "1" : i.Status;
         if (i.CreatedAt == default) i.CreatedAt = DateTime.Now;
-        // Amounts go back in the separator the app used for the totals it sent (its nl culture by default).
-        var f = i.TotalIncludeTax?.Contains('.') == true && !i.TotalIncludeTax.Contains(',') ? NumberFormatInfo.InvariantInfo : Nl;
+        // Amounts go back in the separator the app used for the totals it sent ("." by default: the app's nl culture is set to "." decimals).
+        var f = i.TotalIncludeTax?.Contains(',') == true && !i.TotalIncludeTax.Contains('.') ? Nl : NumberFormatInfo.InvariantInfo;
         decimal net = 0, vat9 = 0, vat21 = 0, total = 0;
         foreach (var item in i.InvoiceItems)
         {

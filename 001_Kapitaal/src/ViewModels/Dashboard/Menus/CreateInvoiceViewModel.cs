@@ -150,7 +150,8 @@ namespace Kapitaal.ViewModels.Dashboard.Menus
 
         private void RefreshCalculations()
         {
-            if (this.InvoiceItemsListViewing != null && this.InvoiceItemsListViewing.Count > 0)
+            // With no lines left the totals go back to 0.
+            if (this.InvoiceItemsListViewing != null)
             {
                 foreach (var item in InvoiceItemsListViewing)
                 {
@@ -228,7 +229,6 @@ namespace Kapitaal.ViewModels.Dashboard.Menus
             // This runs for both new and edited invoices, so the fetched number replaces the one
             // set from the passed invoice.
             this.InvoiceNumber = await IUserService.GetInvoiceNumberAsync();
-            if (_currentInvoice != null) _currentInvoice.InvoiceNumber = InvoiceNumber;
             base.ApplyQueryAttributes(query);
         }
 
@@ -456,6 +456,7 @@ namespace Kapitaal.ViewModels.Dashboard.Menus
                     if (isYes)
                     {
                         InvoiceItemsListViewing.Remove(item);
+                        HasLines = InvoiceItemsListViewing.Any();
 
                         ServiceHelper.GetService<MainDashBoardPageViewModel>().IsLoaded = false;
 

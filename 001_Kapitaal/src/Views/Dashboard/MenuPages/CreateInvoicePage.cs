@@ -6,6 +6,12 @@ namespace Kapitaal.Views.Dashboard.MenuPages
 {
     public partial class CreateInvoicePage : ContentPage
     {
+        public CreateInvoicePage(Kapitaal.ViewModels.Dashboard.Menus.CreateInvoiceViewModel vm)
+        {
+            InitializeComponent();
+            BindingContext = vm;
+        }
+
         private sealed partial class hj
         {
         }

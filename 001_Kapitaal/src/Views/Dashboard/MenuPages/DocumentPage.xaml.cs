@@ -39,7 +39,7 @@ public partial class InvoicePage : ContentPageBase
 						pdfTap.SetBinding (TapGestureRecognizer.CommandParameterProperty, new Binding ("."));
 						pdfFrame.GestureRecognizers.Add (pdfTap);
 					var pdfStack = new HorizontalStackLayout () {HorizontalOptions = LayoutOptions.CenterAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand};
-					var pdfLabel = new Label () {Text = "PDF opennen", Padding = new Thickness (0.0, 2.0, 0.0, 0.0), HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.CenterAndExpand};
+					var pdfLabel = new Label () {Text = "PDF openen", Padding = new Thickness (0.0, 2.0, 0.0, 0.0), HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.CenterAndExpand};
 					pdfLabel.SetDynamicResource (Label.TextColorProperty, "NotificationColor");
 					pdfStack.Children.Add (pdfLabel);
 				pdfFrame.Content = pdfStack;

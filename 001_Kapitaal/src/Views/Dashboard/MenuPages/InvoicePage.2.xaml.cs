@@ -137,7 +137,7 @@ public partial class InvoicePage : ContentPageBase
         Grid.SetColumn(amount, 1);
         // The format "€ {0:0}" rounds to whole euros with no decimals. For example, 1234.56 shows
         // as "€ 1235" and 0.4 shows as "€ 0".
-        amount.SetBinding(Label.TextProperty, new Binding("TotalIncludeTax", stringFormat: "€ {0:0}"));
+        amount.SetBinding(Label.TextProperty, new Binding("TotalIncTax", stringFormat: "€ {0:0}"));
         grid2.Children.Add(amount);
 
         var invoiceNumberLabel = new Label
@@ -236,7 +236,7 @@ public partial class InvoicePage : ContentPageBase
             Binding = new Binding("Status"),
             Value = "1"
         };
-        openStatusTrigger.Setters.Add(new Setter { Property = Label.TextProperty, Value = "Openstand" });
+        openStatusTrigger.Setters.Add(new Setter { Property = Label.TextProperty, Value = "Openstaand" });
         openStatusTrigger.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = new DynamicResource("OrangeWait") });
         status.Triggers.Add(openStatusTrigger);
 

@@ -26,6 +26,15 @@ public partial class InvoicePage : ContentPageBase
     public InvoicePage()
     {
         InitializeComponent();
+        BindingContext = ViewModel;
+        // A new invoice is put at the top of the list; the list then scrolls up to it.
+        ViewModel.ScrollToTopAction = () => ((CollectionView)InvoiceCollectionView.Content).ScrollTo(0);
+    }
+
+    protected override async void OnAppearing()
+    {
+        base.OnAppearing();
+        await ViewModel.LoadAsync();
     }
 
     private async void TapGestureRecognizer_Tapped(object sender, EventArgs e)
@@ -33,8 +42,13 @@ public partial class InvoicePage : ContentPageBase
         await ViewModel.ShowMenu();
     }
 
-    private void expander_ExpandedChanged(object sender, CommunityToolkit.Maui.Views.ExpandedChangedEventArgs e)
+    /// <summary>
+    /// A tap on a row header goes to its expander rather than to the page, so it does what a
+    /// page tap does.
+    /// </summary>
+    private async void expander_ExpandedChanged(object sender, CommunityToolkit.Maui.Views.ExpandedChangedEventArgs e)
     {
+        await ViewModel.ShowMenu();
     }
 
     private void InitializeComponent()

@@ -1,0 +1,243 @@
+using System.Reflection;
+using System.Windows.Input;
+using Kapitaal.Cells;
+using Kapitaal.Controls;
+using Kapitaal.ViewModels;
+using Kapitaal.ViewModels.Cell;
+using Kapitaal.ViewModels.Dashboard.Menus;
+using Kapitaal.ViewModels.Popups;
+using Kapitaal.Views;
+using Kapitaal.Views.Dashboard.MenuPages;
+using Kapitaal.Views.Popups;
+using MauiHost;
+using Microsoft.Maui.Controls;
+using Mopups.Pages;
+using Mopups.Services;
+using ServerInvoice = BookkeepingServer.Data.INVO;
+
+namespace Kapitaal.Tests;
+
+/// <summary>Invoices (I1–I5): the list, its PDF, delete, booking, and creating or repeating an invoice.</summary>
+public class InvoiceTests
+{
+    // Seed: 71 (2026001, booked, 5 x 100 + 21% = 605), 72 (2026002, open, 150 + 21% and 2 x 25 + 9% = 236).
+
+    [Fact]
+    public async Task ListPagesSearchesAndExpandsARow()
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        lock (host.Server.State)
+        {
+            var invoices = host.Server.State.Users[0].Invoices;
+            for (var i = 0; i < 8; i++)
+                invoices.Add(new ServerInvoice { Id = "90" + i, InvoiceNumber = "2025" + i, Status = "1", CreatedAt = DateTime.Today.AddYears(-1), Relation = invoices[0].Relation, InvoiceItems = new() });
+        }
+        var (page, vm) = await OpenInvoicesAsync(host);
+        Assert.Equal(8, vm.Items.Count);
+
+        await Exec(vm.LoadMoreItemsCommand);
+        await host.WaitUntilAsync(() => vm.Items.Count == 10);
+
+        DeviceHost.Run(() => vm.SearchText = " petra ");
+        Assert.Equal("2026002", Assert.Single(vm.Items).InvoiceNumber);
+        DeviceHost.Run(() => vm.SearchText = "");
+        Assert.Equal(10, vm.Items.Count);
+
+        var row = DeviceHost.Run(() =>
+        {
+            var view = (View)page.FindByName<CustomRefreshViewCollectionView>("InvoiceCollectionView").ItemsDataTemplate.CreateContent();
+            view.BindingContext = vm.Items[0];
+            return view;
+        });
+        var expander = row.GetVisualTreeDescendants().OfType<LazyExpander>().Single();
+        var labels = Texts(expander.Header);
+        Assert.Contains("Petra Bakker", labels);
+        Assert.Contains("€ 236", labels);
+        Assert.Contains("Openstaand", labels);
+
+        Tap(expander.Header);
+        Assert.True(vm.Items[0].IsExpanded);
+        Assert.Contains("PDF openen", Texts(expander.Content));
+    }
+
+    [Fact]
+    public async Task PdfOfAnInvoiceShowsAndGoesToShareAndEmail()
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var (_, vm) = await OpenInvoicesAsync(host);
+
+        await Exec(vm.ViewPdfCommand, vm.Items.Single(i => i.Id == "72"));
+        var pdf = await ShownAsync<PdfPage>(host);
+        Assert.Equal("%PDF", PdfText(pdf)[..4]);
+
+        Tap(pdf.FindByName<View>("downloadButton"));
+        await host.WaitUntilAsync(() => DeviceHost.SharedFiles.Count == 1);
+        Assert.Equal("2026002.pdf", Path.GetFileName(DeviceHost.SharedFiles[0]));
+
+        Tap(pdf.FindByName<View>("SendByEmail"));
+        await host.WaitUntilAsync(() => DeviceHost.Emails.Count == 1);
+        Assert.Equal("2026002.pdf", Path.GetFileName(Assert.Single(DeviceHost.Emails[0].Attachments).FullPath));
+    }
+
+    [Fact]
+    public async Task DeleteRemovesAnOpenInvoiceAndRefusesABookedOne()
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var (_, vm) = await OpenInvoicesAsync(host);
+
+        await Exec(vm.DeleteCommand, vm.Items.Single(i => i.Id == "71"));
+        Assert.Equal("Een ingeboekte factuur kan niet worden verwijderd.", AlertMessage(await PopupAsync<AlertPopup>(host)));
+        await Exec(MopupService.Instance.PopAsync);
+
+        await Exec(vm.DeleteCommand, vm.Items.Single(i => i.Id == "72"));
+        await AnswerAsync(host, true);
+        Assert.Equal("De factuur is verwijderd.", (await PopupAsync<SuccessPopup>(host)).SuccessMessage);
+        Assert.Equal(new[] { "71" }, vm.Items.Select(i => i.Id));
+        lock (host.Server.State)
+            Assert.Equal(new[] { "71" }, host.Server.State.Users[0].Invoices.Select(i => i.Id));
+    }
+
+    [Fact]
+    public async Task AddToTheBooksBooksTheInvoice()
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var (_, vm) = await OpenInvoicesAsync(host);
+        var invoice = vm.Items.Single(i => i.Id == "72");
+
+        await Exec(vm.AddToDataCommand, invoice);
+        await AnswerAsync(host, true);
+        await PopupAsync<SuccessPopup>(host);
+        Assert.Equal("2", vm.Items.Single(i => i.Id == "72").Status);
+        lock (host.Server.State)
+        {
+            var user = host.Server.State.Users[0];
+            var booking = user.Bookings.Single(b => b.INP_NUMB == "2026002");
+            Assert.Equal((236m, 200m, 31.5m, 4.5m, "1"), (booking.SUM_INC, booking.SUM_EXC, booking.SUM_TAX_21, booking.SUM_TAX_9, booking.TYPE));
+            Assert.Equal("2", user.Invoices.Single(i => i.Id == "72").Status);
+        }
+    }
+
+    [Fact]
+    public async Task CreateWithRelationAndLineSavesAndShowsThePdf()
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var (_, list) = await OpenInvoicesAsync(host);
+        await Exec(list.CreateCommand);
+        var page = await ShownAsync<CreateInvoicePage>(host);
+        var vm = (CreateInvoiceViewModel)page.BindingContext;
+        await host.WaitUntilAsync(() => vm.InvoiceNumber == "2026003");
+
+        await Exec(vm.SaveCommand);
+        Assert.Equal("Kies eerst een relatie.", AlertMessage(await PopupAsync<AlertPopup>(host)));
+        await Exec(MopupService.Instance.PopAsync);
+
+        await Exec(vm.AddInvoiceRelationCommand);
+        var relations = (RelationViewModel)(await ShownAsync<RelationPage>(host)).BindingContext;
+        await host.WaitUntilAsync(() => relations.Items.Count == 2);
+        await Exec(relations.SelectCommand, relations.Items.Single(r => r.RelationName == "Petra Bakker"));
+        await ShownAsync<CreateInvoicePage>(host);
+        Assert.Equal("Petra Bakker", vm.RelationItem.RelationName);
+
+        await Exec(vm.SaveCommand);
+        Assert.Equal("Voeg minstens één factuurregel toe.", AlertMessage(await PopupAsync<AlertPopup>(host)));
+        await Exec(MopupService.Instance.PopAsync);
+
+        await Exec(vm.AddInvoiceLineCommand);
+        var line = (AddLineInvoiceViewModel)(await ShownAsync<AddLineInvoice>(host)).BindingContext;
+        DeviceHost.Run(() => (line.Description, line.Amount, line.Quantity) = ("Advies", "100", "2"));
+        Assert.Equal((200d, 42d, 242d), (line.SubTotal, line.Vat, line.Total));
+        await Exec(line.SaveCommand);
+        await ShownAsync<CreateInvoicePage>(host);
+        Assert.Equal((200d, 42d, 242d), (vm.SubTotal, vm.Tax, vm.Total));
+        Assert.Contains("€ 242.00", Texts(page.Content));
+
+        await Exec(vm.SaveCommand);
+        await AnswerAsync(host, true);
+        var pdf = await ShownAsync<PdfPage>(host);
+        Assert.Equal("%PDF", PdfText(pdf)[..4]);
+        Assert.Equal("2026003", list.Items[0].InvoiceNumber);
+        await host.WaitUntilAsync(() => host.Server.State.Users[0].Values["FACT_ID"] == "2026004");
+        lock (host.Server.State)
+        {
+            var stored = host.Server.State.Users[0].Invoices.Single(i => i.InvoiceNumber == "2026003");
+            Assert.Equal(("Petra Bakker", "242", "1"), (stored.Relation.RelationName, stored.TotalIncludeTax, stored.Status));
+            Assert.Equal(("Advies", "100", "2", "21"), (stored.InvoiceItems[0].Description, stored.InvoiceItems[0].Price, stored.InvoiceItems[0].Quantity, stored.InvoiceItems[0].Vat));
+        }
+        Assert.Empty(DeviceHost.Errors);
+    }
+
+    [Fact]
+    public async Task RepeatTakesTheLinesWithANewNumberAndDeletingTheLastLineClearsTheTotals()
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var (_, list) = await OpenInvoicesAsync(host);
+        await Exec(list.EditCommand, list.Items.Single(i => i.Id == "71"));
+        var vm = (CreateInvoiceViewModel)(await ShownAsync<CreateInvoicePage>(host)).BindingContext;
+        await host.WaitUntilAsync(() => vm.InvoiceNumber == "2026003");
+        Assert.Equal("Factuur herhalen", vm.PageTitle);
+        Assert.Equal((500d, 105d, 605d), (vm.SubTotal, vm.Tax, vm.Total));
+        Assert.Equal("2026001", list.Items.Single(i => i.Id == "71").InvoiceNumber);
+
+        await Exec(vm.DeleteCommand, vm.InvoiceItemsListViewing[0]);
+        await AnswerAsync(host, true);
+        Assert.Equal((false, 0d, 0d, 0d), (vm.HasLines, vm.SubTotal, vm.Tax, vm.Total));
+    }
+
+    static async Task<(InvoicePage, InvoicePageViewModel)> OpenInvoicesAsync(AppHost host)
+    {
+        var menu = host.Get<AppShellViewModel>();
+        await Exec(menu.OpenPageCommand, menu.MenuItems.Single(m => m.Type == "Invoice"));
+        var page = await ShownAsync<InvoicePage>(host);
+        var vm = Assert.IsType<InvoicePageViewModel>(page.BindingContext);
+        await host.WaitUntilAsync(() => vm.IsLoaded && !vm.IsBusy && vm.Items.Count > 0);
+        return (page, vm);
+    }
+
+    static async Task<T> ShownAsync<T>(AppHost host) where T : Page
+    {
+        await host.WaitUntilAsync(() => host.CurrentPage is T);
+        return (T)host.CurrentPage;
+    }
+
+    static async Task<T> PopupAsync<T>(AppHost host) where T : PopupPage
+    {
+        await host.WaitUntilAsync(() => MopupService.Instance.PopupStack.LastOrDefault() is T);
+        return (T)MopupService.Instance.PopupStack[^1];
+    }
+
+    /// <summary>Presses yes or no on the confirmation popup that shows.</summary>
+    static async Task AnswerAsync(AppHost host, bool yes)
+    {
+        var popup = (ConfirmationPopupViewModel)(await PopupAsync<ConfirmationPopup>(host)).BindingContext;
+        await Exec(yes ? popup.YesCommand : popup.NoCommand);
+    }
+
+    static Task Exec(Func<bool, Task> pop) => DeviceHost.RunAsync(() => pop(true));
+
+    static async Task Exec(ICommand command, object parameter = null)
+    {
+        DeviceHost.Run(() => command.Execute(parameter));
+        await DeviceHost.IdleAsync();
+    }
+
+    /// <summary>Taps a visible view as the user does: the first tap gesture in it runs its command and handlers.</summary>
+    static void Tap(View view) => DeviceHost.Run(() =>
+    {
+        Assert.True(view.IsVisible);
+        var target = view.GetVisualTreeDescendants().OfType<View>().First(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
+        typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(target.GestureRecognizers.OfType<TapGestureRecognizer>().First(), new object[] { target, null });
+    });
+
+    static List<string> Texts(Element root) => DeviceHost.Run(() =>
+        root.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text ?? l.FormattedText?.ToString()).ToList());
+
+    static string AlertMessage(AlertPopup popup) => DeviceHost.Run(() => popup.FindByName<Label>("MessageLabel").Text);
+
+    static string PdfText(PdfPage page) => DeviceHost.Run(() =>
+    {
+        var stream = page.FindByName<PdfView>("PDF_VIEW").PdfStream;
+        stream.Position = 0;
+        return new StreamReader(stream).ReadToEnd();
+    });
+}
