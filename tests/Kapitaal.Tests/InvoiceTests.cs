@@ -2,6 +2,8 @@ using System.Reflection;
 using System.Windows.Input;
 using Kapitaal.Cells;
 using Kapitaal.Controls;
+using Kapitaal.Helpers.Maping;
+using Kapitaal.Models;
 using Kapitaal.ViewModels;
 using Kapitaal.ViewModels.Cell;
 using Kapitaal.ViewModels.Dashboard.Menus;
@@ -43,13 +45,7 @@ public class InvoiceTests
         DeviceHost.Run(() => vm.SearchText = "");
         Assert.Equal(10, vm.Items.Count);
 
-        var row = DeviceHost.Run(() =>
-        {
-            var view = (View)page.FindByName<CustomRefreshViewCollectionView>("InvoiceCollectionView").ItemsDataTemplate.CreateContent();
-            view.BindingContext = vm.Items[0];
-            return view;
-        });
-        var expander = row.GetVisualTreeDescendants().OfType<LazyExpander>().Single();
+        var expander = Row(page, vm.Items[0]).GetVisualTreeDescendants().OfType<LazyExpander>().Single();
         var labels = Texts(expander.Header);
         Assert.Contains("Petra Bakker", labels);
         Assert.Contains("€ 236", labels);
@@ -118,6 +114,21 @@ public class InvoiceTests
     }
 
     [Fact]
+    public async Task AddToTheBooksLeavesTheInvoiceOpenWhenTheServerRefuses()
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var (_, vm) = await OpenInvoicesAsync(host);
+        lock (host.Server.State)
+            host.Server.State.Tokens.Clear();
+
+        await Exec(vm.AddToDataCommand, vm.Items.Single(i => i.Id == "72"));
+        await AnswerAsync(host, true);
+        await host.WaitUntilAsync(() => vm.IsLoaded && !vm.IsBusy);
+        Assert.Equal("1", vm.Items.Single(i => i.Id == "72").Status);
+        Assert.Empty(MopupService.Instance.PopupStack);
+    }
+
+    [Fact]
     public async Task CreateWithRelationAndLineSavesAndShowsThePdf()
     {
         await using var host = await AppHost.StartInShellAsync();
@@ -132,9 +143,10 @@ public class InvoiceTests
         await Exec(MopupService.Instance.PopAsync);
 
         await Exec(vm.AddInvoiceRelationCommand);
-        var relations = (RelationViewModel)(await ShownAsync<RelationPage>(host)).BindingContext;
+        var relationPage = await ShownAsync<RelationPage>(host);
+        var relations = (RelationViewModel)relationPage.BindingContext;
         await host.WaitUntilAsync(() => relations.Items.Count == 2);
-        await Exec(relations.SelectCommand, relations.Items.Single(r => r.RelationName == "Petra Bakker"));
+        Tap(Row(relationPage, relations.Items.Single(r => r.RelationName == "Petra Bakker")));
         await ShownAsync<CreateInvoicePage>(host);
         Assert.Equal("Petra Bakker", vm.RelationItem.RelationName);
 
@@ -143,9 +155,10 @@ public class InvoiceTests
         await Exec(MopupService.Instance.PopAsync);
 
         await Exec(vm.AddInvoiceLineCommand);
-        var line = (AddLineInvoiceViewModel)(await ShownAsync<AddLineInvoice>(host)).BindingContext;
+        var linePage = await ShownAsync<AddLineInvoice>(host);
+        var line = (AddLineInvoiceViewModel)linePage.BindingContext;
         DeviceHost.Run(() => (line.Description, line.Amount, line.Quantity) = ("Advies", "100", "2"));
-        Assert.Equal((200d, 42d, 242d), (line.SubTotal, line.Vat, line.Total));
+        Assert.Contains("€ 242.00", Texts(linePage.Content));
         await Exec(line.SaveCommand);
         await ShownAsync<CreateInvoicePage>(host);
         Assert.Equal((200d, 42d, 242d), (vm.SubTotal, vm.Tax, vm.Total));
@@ -172,16 +185,87 @@ public class InvoiceTests
         await using var host = await AppHost.StartInShellAsync();
         var (_, list) = await OpenInvoicesAsync(host);
         await Exec(list.EditCommand, list.Items.Single(i => i.Id == "71"));
-        var vm = (CreateInvoiceViewModel)(await ShownAsync<CreateInvoicePage>(host)).BindingContext;
+        var page = await ShownAsync<CreateInvoicePage>(host);
+        var vm = (CreateInvoiceViewModel)page.BindingContext;
         await host.WaitUntilAsync(() => vm.InvoiceNumber == "2026003");
         Assert.Equal("Factuur herhalen", vm.PageTitle);
         Assert.Equal((500d, 105d, 605d), (vm.SubTotal, vm.Tax, vm.Total));
         Assert.Equal("2026001", list.Items.Single(i => i.Id == "71").InvoiceNumber);
 
-        await Exec(vm.DeleteCommand, vm.InvoiceItemsListViewing[0]);
+        var delete = DeviceHost.Run(() => page.FindByName<Layout>("LinesLayout").Children.OfType<Grid>().Single().Children.OfType<Button>().Single());
+        await Exec(delete.Command, delete.CommandParameter);
         await AnswerAsync(host, true);
         Assert.Equal((false, 0d, 0d, 0d), (vm.HasLines, vm.SubTotal, vm.Tax, vm.Total));
     }
+
+    [Theory]
+    [InlineData(true, 2, "100", "2", 200, 42, 242)]     // 21% on top of the amount
+    [InlineData(false, 2, "121", "1", 100, 21, 121)]    // 21% inside the amount
+    [InlineData(false, 1, "10.90", "3", 30, 2.7, 32.7)] // 9% inside
+    [InlineData(true, 3, "50", "", 50, 0, 50)]          // VAT shifted: none; no quantity counts as 1
+    public async Task LineTotalsAgreeInTheLineTheInvoiceAndItsRepeat(bool vatOnTop, int taxId, string amount, string quantity, double subTotal, double vat, double total)
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var (invoice, line) = await OpenLineAsync(host);
+        DeviceHost.Run(() => (line.Description, line.Amount, line.Quantity, line.SwitchTax, line.SelectedTaxOption) =
+            ("Advies", amount, quantity, vatOnTop, line.TaxTypes.Single(t => t.Id == taxId)));
+        AssertTotals((subTotal, vat, total), (line.SubTotal, line.Vat, line.Total));
+
+        await Exec(line.SaveCommand);
+        await ShownAsync<CreateInvoicePage>(host);
+        AssertTotals((subTotal, vat, total), (invoice.SubTotal, invoice.Tax, invoice.Total));
+
+        // Repeating the stored invoice reads its lines back with the invoice's incl./excl. flag.
+        var stored = Maping.ToInvoItem(invoice.InvoiceItemsListViewing.Single());
+        stored.isPriceInclusiveOfTax = vatOnTop;
+        var repeated = new InvoiceLineItems(stored);
+        AssertTotals((subTotal, vat, total), (repeated.Subtotal, repeated.Tax_val, repeated.Total));
+    }
+
+    [Theory]
+    [InlineData("", "10", true, false)]
+    [InlineData("Advies", "", false, true)]
+    [InlineData(" ", "0", true, true)]
+    public async Task LineNeedsADescriptionAndAnAmount(string description, string amount, bool descriptionWarning, bool amountWarning)
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var (invoice, line) = await OpenLineAsync(host);
+        DeviceHost.Run(() => (line.Description, line.Amount) = (description, amount));
+        await Exec(line.SaveCommand);
+        Assert.Equal((descriptionWarning, amountWarning), (line.DescriptionWarningIsVisible, line.AmountWarningIsVisible));
+        Assert.IsType<AddLineInvoice>(host.CurrentPage);
+        Assert.Empty(invoice.InvoiceItemsListViewing);
+    }
+
+    [Fact]
+    public async Task ANewLineSetsInclOrExclVatForAllLines()
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var (invoice, line) = await OpenLineAsync(host);
+        DeviceHost.Run(() => (line.Description, line.Amount) = ("Advies", "100"));
+        await Exec(line.SaveCommand);
+        await ShownAsync<CreateInvoicePage>(host);
+        await Exec(invoice.AddInvoiceLineCommand);
+        line = (AddLineInvoiceViewModel)(await ShownAsync<AddLineInvoice>(host)).BindingContext;
+        DeviceHost.Run(() => (line.Description, line.Amount, line.SwitchTax) = ("Reiskosten", "121", false));
+        await Exec(line.SaveCommand);
+        await ShownAsync<CreateInvoicePage>(host);
+
+        Assert.All(invoice.InvoiceItemsListViewing, l => Assert.False(l.Inc_exc));
+        AssertTotals((182.64, 38.36, 221), (invoice.SubTotal, invoice.Tax, invoice.Total));
+    }
+
+    static async Task<(CreateInvoiceViewModel, AddLineInvoiceViewModel)> OpenLineAsync(AppHost host)
+    {
+        var (_, list) = await OpenInvoicesAsync(host);
+        await Exec(list.CreateCommand);
+        var invoice = (CreateInvoiceViewModel)(await ShownAsync<CreateInvoicePage>(host)).BindingContext;
+        await Exec(invoice.AddInvoiceLineCommand);
+        return (invoice, (AddLineInvoiceViewModel)(await ShownAsync<AddLineInvoice>(host)).BindingContext);
+    }
+
+    static void AssertTotals((double, double, double) expected, (double, double, double) actual) =>
+        Assert.Equal(expected, (Math.Round(actual.Item1, 2), Math.Round(actual.Item2, 2), Math.Round(actual.Item3, 2)));
 
     static async Task<(InvoicePage, InvoicePageViewModel)> OpenInvoicesAsync(AppHost host)
     {
@@ -192,6 +276,14 @@ public class InvoiceTests
         await host.WaitUntilAsync(() => vm.IsLoaded && !vm.IsBusy && vm.Items.Count > 0);
         return (page, vm);
     }
+
+    /// <summary>A row of the page's list, as the list makes it for the item.</summary>
+    static View Row(Page page, object item) => DeviceHost.Run(() =>
+    {
+        var row = (View)page.GetVisualTreeDescendants().OfType<CustomRefreshViewCollectionView>().Single().ItemsDataTemplate.CreateContent();
+        row.BindingContext = item;
+        return row;
+    });
 
     static async Task<T> ShownAsync<T>(AppHost host) where T : Page
     {

@@ -72,8 +72,6 @@ namespace Kapitaal.Helper
             ci.DateTimeFormat.LongTimePattern = "HH:mm:ss";
             ci.DateTimeFormat.DateSeparator = "-";
             ci.NumberFormat.NumberDecimalSeparator = ".";
-            // The British culture would show amounts formatted as currency in pounds.
-            ci.NumberFormat.CurrencySymbol = "€";
             System.Threading.Thread.CurrentThread.CurrentCulture = ci;
 
             System.Globalization.CultureInfo.CurrentCulture = ci;

@@ -207,8 +207,7 @@ namespace Kapitaal.ViewModels.Dashboard.Menus
                 InvoiceItemsListViewing = new ObservableCollection<InvoiceLineItems>(
                     _currentInvoice.InvoiceItems.Select(s => new InvoiceLineItems(s)).ToList());
 
-                // When lines exist, RefreshCalculations below overwrites this Tax value with the
-                // sum over the lines.
+                // RefreshCalculations below overwrites this Tax value with the sum over the lines.
                 this.Tax = _currentInvoice.TotalIncTax;
                 this.InvoiceNumber = _currentInvoice.InvoiceNumber;
 

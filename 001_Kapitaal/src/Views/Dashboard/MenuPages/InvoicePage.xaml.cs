@@ -15,8 +15,7 @@ public partial class InvoicePage : ContentPageBase
 {
     private InvoicePageViewModel _viewModel;
     /// <summary>
-    /// Resolved lazily on first use, so the menu tap never calls GetService before it is needed;
-    /// later taps reuse the same instance.
+    /// The shared list view model from DI; the page binds to it.
     /// </summary>
     private InvoicePageViewModel ViewModel => _viewModel ??= ServiceHelper.GetService<InvoicePageViewModel>();
 
