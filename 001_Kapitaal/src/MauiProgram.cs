@@ -96,17 +96,18 @@ public static class MauiProgram
 #endif
         builder.Services.AddMediatR(cfg => cfg.RegisterServicesFromAssembly(typeof(App).Assembly));
 
-        // View models are single instances, reset through IsLoaded; pages and popups are made anew.
+        // View models are single instances, reset through IsLoaded; pages and popups are made anew,
+        // and so are the view models of the forms each page fills afresh: a PIN page no longer shown
+        // must not act on digits typed into the next one, an invoice lets go of its messages on Back,
+        // an add revenue / expense page holds its own document and amount.
+        Type[] perPage = [typeof(Kapitaal.ViewModels.Startup.PinCodeViewModel), typeof(Kapitaal.ViewModels.Dashboard.Menus.CreateInvoiceViewModel), typeof(Kapitaal.ViewModels.Dashboard.TabsVM.AddOperationViewModel)];
         foreach (var type in typeof(App).Assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract && !t.IsNested))
         {
-            if (typeof(BaseViewModel).IsAssignableFrom(type))
-                builder.Services.AddSingleton(type);
-            else if (typeof(Page).IsAssignableFrom(type))
+            if (typeof(Page).IsAssignableFrom(type) || perPage.Contains(type))
                 builder.Services.AddTransient(type);
+            else if (typeof(BaseViewModel).IsAssignableFrom(type))
+                builder.Services.AddSingleton(type);
         }
-        // Each PIN page gets its own view model, so a PIN page no longer shown does not act on the
-        // digits typed into the next one.
-        builder.Services.AddTransient<Kapitaal.ViewModels.Startup.PinCodeViewModel>();
 
         var app = builder.Build();
         ServiceHelper.Initialize(app.Services);

@@ -150,7 +150,8 @@ namespace Kapitaal.ViewModels.Dashboard.Menus
 
         private void RefreshCalculations()
         {
-            if (this.InvoiceItemsListViewing != null && this.InvoiceItemsListViewing.Count > 0)
+            // With no lines left the totals go back to 0.
+            if (this.InvoiceItemsListViewing != null)
             {
                 foreach (var item in InvoiceItemsListViewing)
                 {
@@ -206,8 +207,7 @@ namespace Kapitaal.ViewModels.Dashboard.Menus
                 InvoiceItemsListViewing = new ObservableCollection<InvoiceLineItems>(
                     _currentInvoice.InvoiceItems.Select(s => new InvoiceLineItems(s)).ToList());
 
-                // When lines exist, RefreshCalculations below overwrites this Tax value with the
-                // sum over the lines.
+                // RefreshCalculations below overwrites this Tax value with the sum over the lines.
                 this.Tax = _currentInvoice.TotalIncTax;
                 this.InvoiceNumber = _currentInvoice.InvoiceNumber;
 
@@ -228,7 +228,6 @@ namespace Kapitaal.ViewModels.Dashboard.Menus
             // This runs for both new and edited invoices, so the fetched number replaces the one
             // set from the passed invoice.
             this.InvoiceNumber = await IUserService.GetInvoiceNumberAsync();
-            if (_currentInvoice != null) _currentInvoice.InvoiceNumber = InvoiceNumber;
             base.ApplyQueryAttributes(query);
         }
 
@@ -456,6 +455,7 @@ namespace Kapitaal.ViewModels.Dashboard.Menus
                     if (isYes)
                     {
                         InvoiceItemsListViewing.Remove(item);
+                        HasLines = InvoiceItemsListViewing.Any();
 
                         ServiceHelper.GetService<MainDashBoardPageViewModel>().IsLoaded = false;
 
