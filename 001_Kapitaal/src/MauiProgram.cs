@@ -102,6 +102,8 @@ public static class MauiProgram
             else if (typeof(Page).IsAssignableFrom(type))
                 builder.Services.AddTransient(type);
         }
+        // Each add revenue / add expense page holds its own entry (document, amount, first opening).
+        builder.Services.AddTransient<Kapitaal.ViewModels.Dashboard.TabsVM.AddOperationViewModel>();
 
         var app = builder.Build();
         ServiceHelper.Initialize(app.Services);

@@ -72,8 +72,8 @@ public partial class PdfPage : ContentPageBase, IQueryAttributable
         // as a PDF and "scan.jpg" as an image.
         if (fileName.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase))
         {
-            // LoadPdf also shows the Back/Download bar and switches the Back button to
-            // Navigation.PopAsync.
+            // LoadPdf also shows the Back/Download bar (unless the OK/Retake bar shows) and
+            // switches the Back button to Navigation.PopAsync.
             LoadPdf(currentFileData);
             isPdf = true;
         }
@@ -97,7 +97,7 @@ public partial class PdfPage : ContentPageBase, IQueryAttributable
         PDF_VIEW.IsVisible = true;
         // Each call wraps the bytes in a new stream for the PDF control.
         PDF_VIEW.PdfStream = new MemoryStream(pdfData);
-        BackDownloadRegion.IsVisible = true;
+        BackDownloadRegion.IsVisible = !OkRetakeRegion.IsVisible;
         ShouldUseNavigationPopAsync = true;
     }
     public void LoadPdf(Stream stream)

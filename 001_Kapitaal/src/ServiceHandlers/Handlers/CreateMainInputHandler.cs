@@ -24,8 +24,7 @@ public class CreateMainInputHandler : IRequestHandler<CreateMainInputRequest, bo
             // The stored token is written into the model before the call, so the caller's model is
             // changed; an empty string is sent when no token is stored.
             request.Model.UID = _storage.GetValue("Token", "");
-            await _apiManager.Create_MAIN_INPUT(request.Model);
-            return true;
+            return await _apiManager.Create_MAIN_INPUT(request.Model);
         }
         catch (Exception e)
         {

@@ -23,8 +23,7 @@ public class CreateRelationHandler : IRequestHandler<CreateRelationRequest, bool
             // The stored token goes into UserId on the caller's model; when nothing is stored it
             // is an empty string.
             request.Model.UserId = _storage.GetValue("Token", "");
-            await _apiManager.Create_RELATION(request.Model);
-            return true;
+            return await _apiManager.Create_RELATION(request.Model);
         }
         catch (Exception e)
         {

@@ -20,6 +20,12 @@ namespace Kapitaal.Views.Dashboard
             BindingContext = viewModel;
         }
 
+        protected override async void OnAppearing()
+        {
+            base.OnAppearing();
+            await ((MainDashBoardPageViewModel)BindingContext).LoadAsync();
+        }
+
         /// <summary>
         /// Builds the whole page in code. The indicator views and the three tab items are created
         /// first because the Create* helpers configure these shared fields instead of making their

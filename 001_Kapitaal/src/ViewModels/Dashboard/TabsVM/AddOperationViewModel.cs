@@ -8,6 +8,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Kapitaal.Cells;
 using Kapitaal.Helper;
+using Kapitaal.Helpers.Converters;
 using Kapitaal.Models;
 using Kapitaal.Service;
 using Kapitaal.ServiceHandlers.Requests;
@@ -79,6 +80,7 @@ namespace Kapitaal.ViewModels.Dashboard.TabsVM
             ViewActionImage = new Command(ViewActionImageAction);
 
             PaymentSelected = _localizer.Localize("AddRevenueViewModelBankString");
+            PaymentSelectedEnum = Payments.Bank;
 
             ImageSourceRevenue = "addfile.png";
 
@@ -366,19 +368,19 @@ namespace Kapitaal.ViewModels.Dashboard.TabsVM
                         return;
                     }
 
-                    // The tax is the rate times the entered amount, and the exclusive amount is
-                    // the remainder. For example, 100 at "21" gives 21 tax and 79 exclusive. Any
-                    // string not listed here leaves every value at 0.
+                    // The entered amount includes the tax: the tax is the part of it at the rate,
+                    // and the exclusive amount the remainder. For example, 121 at "21" gives 21
+                    // tax and 100 exclusive. Any string not listed here leaves every value at 0.
                     switch (SelectedTaxType)
                     {
                         case "21":
                             TaxId = 2;
-                            AmountTaxVal = AmountInc * 0.21;
+                            AmountTaxVal = MathHelper.PercentageRemainFrom(AmountInc, 21);
                             AmountExc = AmountInc - AmountTaxVal;
                             break;
                         case "9":
                             TaxId = 1;
-                            AmountTaxVal = AmountInc * 0.09;
+                            AmountTaxVal = MathHelper.PercentageRemainFrom(AmountInc, 9);
                             AmountExc = AmountInc - AmountTaxVal;
                             break;
                         // At 0% PRES_BTW is sent as 0, and SUM_TAX_21 and SUM_TAX_9 both stay 0.
@@ -396,9 +398,9 @@ namespace Kapitaal.ViewModels.Dashboard.TabsVM
                         INP_NOTIC = await IUserService.GetOperationNumber(true),
                         USER_COMENT = Note,
                         TYPE = TYPE,
-                        DATE = $"{DateTime.Now.ToString("dd-MM-yyyy hh:mm")}",
+                        DATE = $"{DateTime.Now.ToString("dd-MM-yyyy HH:mm")}",
                         OCR = 1,
-                        INP_DATE = $"{DateOfCreation.ToString("dd-MM-yyyy hh:mm")}",
+                        INP_DATE = $"{DateOfCreation.ToString("dd-MM-yyyy HH:mm")}",
                         SUM_INC = (decimal)AmountInc,
                         SUM_TAX_21 = TaxId == 2 ? (decimal)AmountTaxVal : 0,
                         SUM_TAX_9 = TaxId == 1 ? (decimal)AmountTaxVal : 0,
@@ -406,7 +408,7 @@ namespace Kapitaal.ViewModels.Dashboard.TabsVM
                         INFO = "-",
                         INTERN_COMENT = "-",
                         INP_NUMB = "-",
-                        INP_PAY_DATE = $"{DateOfCreation.ToString("dd-MM-yyyy hh:mm")}",
+                        INP_PAY_DATE = $"{DateOfCreation.ToString("dd-MM-yyyy HH:mm")}",
                         CONTROL = 0,
                         STATUS = "0",
                         INP_TOPAY = "0"
@@ -505,7 +507,7 @@ namespace Kapitaal.ViewModels.Dashboard.TabsVM
                     // kept.
                     if (await mediator.Send(new CreateMainInputRequest(payload)))
                     {
-                        ServiceHelper.GetService<MainDashBoardPageViewModel>().IsLoaded = true;
+                        ServiceHelper.GetService<MainDashBoardPageViewModel>().IsLoaded = false;
 
                         SuccessPopup popup = ServiceHelper.GetService<SuccessPopup>();
                         popup.SuccessMessage = BaseViewModel.Localizer.Localize("ChangesSaveSuccessfully");
