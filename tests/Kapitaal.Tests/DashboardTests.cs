@@ -1,9 +1,21 @@
+using System.Globalization;
+using System.Reflection;
 using BookkeepingServer;
+using Kapitaal.Cells;
+using Kapitaal.Controls;
+using Kapitaal.Helper;
+using Kapitaal.Service;
 using Kapitaal.ViewModels.Dashboard;
+using Kapitaal.ViewModels.Dashboard.TabsVM;
+using Kapitaal.ViewModels.Popups;
+using Kapitaal.ViewModels.Startup;
+using Kapitaal.Views;
+using Kapitaal.Views.Popups;
 using Kapitaal.Views.Dashboard;
 using Kapitaal.Views.Dashboard.Tabs_Control;
 using MauiHost;
 using Microsoft.Maui.Controls;
+using Mopups.Services;
 using UXDivers.Grial;
 
 namespace Kapitaal.Tests;
@@ -24,6 +36,7 @@ public class DashboardTests
             vm.CardViews.Select(c => c.Amount));
         Assert.Equal(new[] { "Omzet", "Uitgaven", "BTW", "Openstaande facturen" }, vm.CardViews.Select(c => c.Lable));
         Assert.Equal(new[] { "Omzet analyse", "Uitgaven analyse" }, vm.ChartPages.Select(c => c.Title));
+        Assert.All(vm.ChartPages, c => Assert.Equal(9, c.Items.Count)); // twelve months brought to nine points
 
         // The second pill shows last year, which holds no bookings.
         var pills = Find<FloatingMenuItem>(page).ToList();
@@ -42,6 +55,188 @@ public class DashboardTests
         DeviceHost.Run(() => pills[5].TapCommand.Execute(null));
         await host.WaitUntilAsync(() => host.CurrentPage is Kapitaal.Cells.ActionsPage);
         Assert.IsType<AddExpense>(DeviceHost.Run(() => Shell.Current.Navigation.NavigationStack[^1]));
+    }
+
+    [Fact]
+    public async Task ExpenseListSearchesOpensTheStoredDocumentAndDeletesAfterConfirmation()
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var dash = (MainDashBoardPageViewModel)host.CurrentPage.BindingContext;
+        await host.WaitUntilAsync(() => dash.IsDataLoaded);
+        await DeviceHost.RunAsync(() => dash.TappedExpenseCommand.ExecuteAsync(null));
+        await host.WaitUntilAsync(() => host.CurrentPage is ExpensePage { BindingContext: ExpensePageViewModel { Items.Count: 2 } });
+        var vm = (ExpensePageViewModel)host.CurrentPage.BindingContext;
+        Assert.Equal(new[] { "260003", "260004" }, vm.Items.Select(i => i.INP_NOTIC));
+        Assert.Equal(new[] { true, false }, vm.Items.Select(i => i.Swipe_Enable)); // 260004 is booked (STATUS 2)
+
+        DeviceHost.Run(() => vm.SearchText = "0003");
+        var booking = Assert.Single(vm.Items);
+        DeviceHost.Run(() => vm.OpenPdfCommand.Execute(booking));
+        await host.WaitUntilAsync(() => host.CurrentPage is PdfPage);
+        var shown = DeviceHost.Run(() => ((MemoryStream)host.CurrentPage.FindByName<PdfView>("PDF_VIEW").PdfStream).ToArray());
+        Assert.Equal(host.Server.State.Users[0].Files["OUT/inkoop-260003.pdf"], shown);
+        await DeviceHost.RunAsync(() => Shell.Current.GoToAsync(".."));
+
+        DeviceHost.Run(() => vm.SearchText = "");
+        DeviceHost.Run(() => vm.DeleteCommand.Execute(booking));
+        await AnswerAsync<ConfirmationPopup>(host, p => ((ConfirmationPopupViewModel)p.BindingContext).YesCommand.Execute(null));
+        await AnswerAsync<AlertPopup>(host, p => ((IButtonController)p.FindByName<Button>("OkButtonText")).SendClicked());
+        await host.WaitUntilAsync(() => vm.Items.Count == 1);
+        Assert.DoesNotContain(host.Server.State.Users[0].Bookings, b => b.ID == booking.ID);
+        Assert.False(dash.IsLoaded);
+    }
+
+    [Fact]
+    public async Task AddRevenueTakesThePreviewedDocumentCashAmountAndVatAndSavesIt()
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var vm = await OpenAddPageAsync(host, expense: false, closePicker: false);
+        var today = DateTime.Today;
+        var quarter = new DateTime(today.Year, (today.Month - 1) / 3 * 3 + 1, 1);
+        Assert.Equal((quarter, quarter.AddMonths(3).AddDays(-1)), (vm.MinimumDate, vm.MaximumDate));
+
+        // What the file action does once the picker has handed over a PDF (MAUI's Permissions, which
+        // the pickers ask first, throw on this target), then OK on the preview.
+        await DeviceHost.RunAsync(async () =>
+        {
+            await Application.Current.MainPage.Navigation.PopModalAsync();
+            host.Get<ActionsPageViewModel>().MediaAction(Receipt, true, "/cache/bon.pdf", true);
+        });
+        await host.WaitUntilAsync(() => host.CurrentPage is PdfPage);
+        var preview = host.CurrentPage;
+        Assert.Equal((true, false), DeviceHost.Run(() => (preview.FindByName<View>("OkRetakeRegion").IsVisible, preview.FindByName<View>("BackDownloadRegion").IsVisible)));
+        DeviceHost.Run(() => typeof(PdfPage).GetMethod("OnOkButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(preview, new object[] { null, EventArgs.Empty }));
+        await host.WaitUntilAsync(() => vm.HasMadeTheMediaSelection && host.CurrentPage is AddRevenue);
+        Assert.True(vm.IsPdfVisible);
+
+        await PayWithAsync(host, vm, 2);
+        Assert.True(vm.AreDiscountFieldsVisible);
+        DeviceHost.Run(() => vm.Amount = "121");
+        await DeviceHost.RunAsync(() => vm.SaveCommand.ExecuteAsync(null));
+        await host.WaitUntilAsync(() => host.CurrentPage is MainDashBoardPage);
+        Assert.Contains(MopupService.Instance.PopupStack, p => p is SuccessPopup);
+
+        var saved = host.Server.State.Users[0].Bookings[^1];
+        Assert.Equal(("1", 121m, 21m, 100m, 0), (saved.TYPE, saved.SUM_INC, saved.SUM_TAX_21, saved.SUM_EXC, saved.OCR));
+        Assert.Equal((410, 5101), (saved.LIST_INPUT[0].IN_DEF_AC, saved.LIST_INPUT[0].OUT_DEF_AC));
+        Assert.Equal(Receipt, host.Server.State.Users[0].Files["OUT/" + saved.FILE_NA]);
+        Assert.False(host.Get<ExpensePageViewModel>().IsLoaded);
+        var dash = host.Get<MainDashBoardPageViewModel>();
+        var sell = Books.Dash(host.Server.State.Users[0], today.Year).Total_Sell;
+        await host.WaitUntilAsync(() => dash.IsDataLoaded && dash.CardViews[0].Amount == "€ " + sell.ToString("N2"));
+    }
+
+    /// <summary>
+    /// The ledger accounts by kind and payment method (0: the sheet left at Bank), and the VAT
+    /// contained in the amount entered.
+    /// </summary>
+    [Theory]
+    [InlineData(false, 0, "", "21", 420, 5101, 0, 0)]
+    [InlineData(false, 3, "50", "0", 520, 5101, 0, 50)]
+    [InlineData(true, 1, "", "21", 4901, 420, 0, 0)]
+    [InlineData(true, 2, "109", "9", 4901, 410, 9, 100)]
+    [InlineData(true, 3, "121", "21", 4901, 520, 21, 100)]
+    public async Task SavedBookingCarriesTheLedgerAccountsAndTheVatInTheAmount(bool expense, int method, string amount, string vat,
+        int inAccount, int outAccount, double expectedVat, double expectedNet)
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var vm = await OpenAddPageAsync(host, expense);
+        DeviceHost.Run(() => vm.ApplyQueryAttributes(Handed()));
+        if (method > 0)
+            await PayWithAsync(host, vm, method);
+        DeviceHost.Run(() => (vm.Amount, vm.SelectedTaxType) = (amount, vat));
+        await DeviceHost.RunAsync(() => vm.SaveCommand.ExecuteAsync(null));
+
+        var saved = host.Server.State.Users[0].Bookings[^1];
+        var line = saved.LIST_INPUT[0];
+        Assert.Equal((expense ? "2" : "1", inAccount, outAccount), (saved.TYPE, line.IN_DEF_AC, line.OUT_DEF_AC));
+        Assert.Equal(expectedVat, (double)(saved.SUM_TAX_9 + saved.SUM_TAX_21), 6);
+        Assert.Equal(expectedNet, (double)saved.SUM_EXC, 6);
+        Assert.Equal((line.BTW, line.AMEXC), (saved.SUM_TAX_9 + saved.SUM_TAX_21, saved.SUM_EXC));
+    }
+
+    [Theory]
+    [InlineData(false, 0, false, "", "Voeg eerst een document toe.")]
+    [InlineData(true, 2, false, "50", "Voeg eerst een document toe.")] // only cash revenue goes without
+    [InlineData(false, 2, false, "", "Vul een bedrag in.")]
+    [InlineData(false, 0, true, "", null)] // the server refuses it (unknown token)
+    public async Task SaveStopsWithoutDocumentOrAmountAndWhenTheServerRefuses(bool expense, int method, bool document, string amount, string message)
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var vm = await OpenAddPageAsync(host, expense);
+        if (document)
+            DeviceHost.Run(() => vm.ApplyQueryAttributes(Handed()));
+        if (method > 0)
+            await PayWithAsync(host, vm, method);
+        if (message == null)
+            host.Get<IStorageService>().SaveKeyValuePairAsync("Token", "unknown");
+        DeviceHost.Run(() => vm.Amount = amount);
+        var count = host.Server.State.Users[0].Bookings.Count;
+        await DeviceHost.RunAsync(() => vm.SaveCommand.ExecuteAsync(null));
+        await DeviceHost.IdleAsync();
+
+        var popup = MopupService.Instance.PopupStack.LastOrDefault();
+        Assert.Equal(message, DeviceHost.Run(() => (popup as AlertPopup)?.FindByName<Label>("MessageLabel").Text));
+        Assert.Equal(count, host.Server.State.Users[0].Bookings.Count);
+        Assert.Same(vm, DeviceHost.Run(() => Shell.Current.Navigation.NavigationStack[^1].BindingContext));
+    }
+
+    [Theory]
+    [InlineData("2026-03-31 15:00", 1, "2026-01-01", "2026-03-31", 4, 2025)]
+    [InlineData("2026-04-01 00:00", 2, "2026-04-01", "2026-06-30", 1, 2026)]
+    [InlineData("2026-12-13 09:30", 4, "2026-10-01", "2026-12-31", 3, 2026)]
+    public void QuarterOfADateItsRangeAndThePreviousQuarter(string date, int quarter, string from, string to, int previous, int previousYear)
+    {
+        var day = DateTime.Parse(date, CultureInfo.InvariantCulture);
+        Assert.Equal(quarter, DateUt.NUMB_OF_THIS_Q(day));
+        Assert.True(DateUt.RANGE_OF_THIS_Q(quarter, day.Year, out var start, out var end));
+        Assert.Equal((DateTime.Parse(from, CultureInfo.InvariantCulture), DateTime.Parse(to, CultureInfo.InvariantCulture)), (start, end));
+        DateUt.NUMB_OF_Q_BACK(day, out var q, out var year);
+        Assert.Equal((previous, previousYear), (q, year));
+        Assert.False(DateUt.RANGE_OF_THIS_Q(5, day.Year, out _, out _));
+    }
+
+    /// <summary>What PdfPage hands back after OK on a previewed PDF.</summary>
+    static Dictionary<string, object> Handed() => new()
+    {
+        { "fileName", "bon.pdf" }, { "currentFileData", Receipt }, { "shouldPassDataBack", true }, { "okButtonTapped", true }, { "isPdf", true }
+    };
+
+    static readonly byte[] Receipt = "%PDF-1.4 bon"u8.ToArray();
+
+    /// <summary>
+    /// Opens add revenue or add expense from the dashboard's send menu, keeps this quarter when asked,
+    /// and closes the document picker when closePicker.
+    /// </summary>
+    static async Task<AddOperationViewModel> OpenAddPageAsync(AppHost host, bool expense, bool closePicker = true)
+    {
+        var dash = (MainDashBoardPageViewModel)host.CurrentPage.BindingContext;
+        await DeviceHost.RunAsync(() => (expense ? dash.TappedExpenseOptionCommand : dash.TappedRevenueOptionCommand).ExecuteAsync(null));
+        await host.WaitUntilAsync(() => host.CurrentPage is ActionsPage || MopupService.Instance.PopupStack.LastOrDefault() is ConfirmationPopup);
+        if (MopupService.Instance.PopupStack.LastOrDefault() is ConfirmationPopup)
+            await AnswerAsync<ConfirmationPopup>(host, p => ((ConfirmationPopupViewModel)p.BindingContext).YesCommand.Execute(null));
+        await host.WaitUntilAsync(() => host.CurrentPage is ActionsPage);
+        if (closePicker)
+            await DeviceHost.RunAsync(() => Application.Current.MainPage.Navigation.PopModalAsync());
+        return DeviceHost.Run(() => (AddOperationViewModel)Shell.Current.Navigation.NavigationStack[^1].BindingContext);
+    }
+
+    /// <summary>Picks a payment method (Payments value) in the sheet.</summary>
+    static async Task PayWithAsync(AppHost host, AddOperationViewModel vm, int method)
+    {
+        await DeviceHost.RunAsync(() => vm.PaymentMethodCommand.ExecuteAsync(null));
+        await host.WaitUntilAsync(() => host.CurrentPage is PaymentMethodsPopup);
+        var sheet = (PaidOptionsPopupViewModel)host.CurrentPage.BindingContext;
+        await DeviceHost.RunAsync(() => sheet.ItemTappedCommand.ExecuteAsync(sheet.Items.Single(i => i.ActionId == method)));
+        await host.WaitUntilAsync(() => host.CurrentPage is not PaymentMethodsPopup);
+    }
+
+    /// <summary>Waits for the popup on top and answers it.</summary>
+    static async Task AnswerAsync<T>(AppHost host, Action<T> answer)
+    {
+        await host.WaitUntilAsync(() => MopupService.Instance.PopupStack.LastOrDefault() is T);
+        DeviceHost.Run(() => answer((T)(object)MopupService.Instance.PopupStack[^1]));
+        await DeviceHost.IdleAsync();
     }
 
     static IEnumerable<T> Find<T>(Element root) => DeviceHost.Run(() => root.GetVisualTreeDescendants().OfType<T>().ToList());
