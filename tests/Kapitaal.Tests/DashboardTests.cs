@@ -38,11 +38,12 @@ public class DashboardTests
         Assert.Equal(new[] { "Omzet analyse", "Uitgaven analyse" }, vm.ChartPages.Select(c => c.Title));
         Assert.All(vm.ChartPages, c => Assert.Equal(9, c.Items.Count)); // twelve months brought to nine points
 
-        // The second pill shows last year, which holds no bookings.
-        var pills = Find<FloatingMenuItem>(page).ToList();
+        // The second pill shows last year.
+        var pills = Find<FloatingMenuItem>(page).ToList(); // four pills, then the send menu's revenue and expense
         DeviceHost.Run(() => pills[1].TapCommand.Execute(null));
         await host.WaitUntilAsync(() => vm.IsDataLoaded && vm.CardViews[0].Year == (year - 1).ToString());
-        Assert.Equal(DeviceHost.Run(() => "€ " + 0m.ToString("N2")), vm.CardViews[0].Amount);
+        var lastYear = Books.Dash(host.Server.State.Users[0], year - 1).Total_Sell;
+        Assert.Equal(DeviceHost.Run(() => "€ " + lastYear.ToString("N2")), vm.CardViews[0].Amount);
         Assert.Equal(vm.ButtonTextColor1, vm.ButtonTextColor3);
         Assert.NotEqual(vm.ButtonTextColor1, vm.ButtonTextColor2);
 
@@ -53,7 +54,7 @@ public class DashboardTests
 
         // The send menu's expense item opens AddExpense, which asks for the document first.
         DeviceHost.Run(() => pills[5].TapCommand.Execute(null));
-        await host.WaitUntilAsync(() => host.CurrentPage is Kapitaal.Cells.ActionsPage);
+        await host.WaitUntilAsync(() => host.CurrentPage is ActionsPage);
         Assert.IsType<AddExpense>(DeviceHost.Run(() => Shell.Current.Navigation.NavigationStack[^1]));
     }
 
@@ -112,9 +113,10 @@ public class DashboardTests
         await PayWithAsync(host, vm, 2);
         Assert.True(vm.AreDiscountFieldsVisible);
         DeviceHost.Run(() => vm.Amount = "121");
-        await DeviceHost.RunAsync(() => vm.SaveCommand.ExecuteAsync(null));
+        var save = DeviceHost.RunAsync(() => vm.SaveCommand.ExecuteAsync(null));
+        await host.WaitUntilAsync(() => MopupService.Instance.PopupStack.Any(p => p is SuccessPopup));
+        await save;
         await host.WaitUntilAsync(() => host.CurrentPage is MainDashBoardPage);
-        Assert.Contains(MopupService.Instance.PopupStack, p => p is SuccessPopup);
 
         var saved = host.Server.State.Users[0].Bookings[^1];
         Assert.Equal(("1", 121m, 21m, 100m, 0), (saved.TYPE, saved.SUM_INC, saved.SUM_TAX_21, saved.SUM_EXC, saved.OCR));
