@@ -110,18 +110,12 @@ public partial class AccountInfoViewModel : BaseViewModel
     }
 
     /// <summary>
-    /// Opens the entry's page with its back button. The PIN page starts a new first entry, so the
-    /// PIN is typed twice and stored.
+    /// Opens the entry's page with its back button. The PIN page, made anew with its own view model,
+    /// starts at the first entry, so the PIN is typed twice and stored.
     /// </summary>
     [RelayCommand]
     async Task Security(SecurityItems item)
     {
-        if (item.Route == nameof(PinCode))
-        {
-            var pin = ServiceHelper.GetService<PinCodeViewModel>();
-            pin.FirstPin = pin.SecondPin = pin.ThirdPin = pin.ForthPin = null;
-            pin.ResetVerificationState();
-        }
         await Shell.Current.GoToAsync(item.Route, new Dictionary<string, object> { { "ShowBackButton", true } });
     }
 

@@ -217,6 +217,9 @@ namespace Kapitaal.ViewModels.Dashboard.TabsVM
             // OnBytesReceived is the only path by which a picked file reaches this view model from
             // the actions page.
             page.Init(OnBytesReceived);
+            // A chat sheet closed without a pick leaves its callbacks on the shared view model.
+            page.Init((Action<MediaFileResult>)null);
+            page.Init((Action<int>)null);
             await Application.Current.MainPage.Navigation.PushModalAsync(page);
         }
 
