@@ -33,15 +33,9 @@ public class AccountTests
         return (T)host.CurrentPage;
     }
 
-    static Task<SettingsPage> OpenSettingsAsync(AppHost host)
-    {
-        var menu = host.Get<AppShellViewModel>();
-        return RunAsync<SettingsPage>(host, menu.OpenPageCommand, menu.MenuItems.Single(m => m.Type == "Settings"));
-    }
-
     static async Task<AccountInfo> OpenAccountAsync(AppHost host)
     {
-        var settings = (SettingsPageViewModel)(await OpenSettingsAsync(host)).ViewModel;
+        var settings = (SettingsPageViewModel)(await host.OpenMenuAsync<SettingsPage>("Settings")).ViewModel;
         return await RunAsync<AccountInfo>(host, settings.SettingsSelectedCommand, settings.Items[0]);
     }
 
@@ -65,7 +59,7 @@ public class AccountTests
     public async Task SettingsEntriesOpenAccountAndCompanyPages()
     {
         await using var host = await StartAsync();
-        var settings = (SettingsPageViewModel)(await OpenSettingsAsync(host)).ViewModel;
+        var settings = (SettingsPageViewModel)(await host.OpenMenuAsync<SettingsPage>("Settings")).ViewModel;
 
         Assert.Equal(new[] { "Mijn account", "Bedrijfsgegevens" }, settings.Items.Select(i => i.LableMenu));
         await RunAsync<AccountInfo>(host, settings.SettingsSelectedCommand, settings.Items[0]);

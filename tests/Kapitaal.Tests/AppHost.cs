@@ -90,6 +90,15 @@ public sealed class AppHost : IAsyncDisposable
         await DeviceHost.IdleAsync();
     }
 
+    /// <summary>Runs the menu entry of that type, as a tap in the flyout does, and waits for its page.</summary>
+    public async Task<T> OpenMenuAsync<T>(string type) where T : Page
+    {
+        var menu = Get<AppShellViewModel>();
+        await DeviceHost.RunAsync(() => menu.OpenPageCommand.ExecuteAsync(menu.MenuItems.Single(m => m.Type == type)));
+        await WaitUntilAsync(() => CurrentPage is T);
+        return (T)CurrentPage;
+    }
+
     public T Get<T>() => App.Services.GetRequiredService<T>();
 
     /// <summary>The token the app holds.</summary>

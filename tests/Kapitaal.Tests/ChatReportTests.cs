@@ -20,18 +20,6 @@ namespace Kapitaal.Tests;
 
 public class ChatReportTests
 {
-    /// <summary>Opens a menu entry (by its Type) as the flyout does and waits for its page.</summary>
-    private static async Task<TPage> OpenMenuAsync<TPage>(AppHost host, string type) where TPage : Page
-    {
-        DeviceHost.Run(() =>
-        {
-            var shellVm = host.Get<AppShellViewModel>();
-            shellVm.OpenPageCommand.Execute(shellVm.MenuItems.Single(m => m.Type == type));
-        });
-        await host.WaitUntilAsync(() => host.CurrentPage is TPage);
-        return (TPage)host.CurrentPage;
-    }
-
     private static List<ServerChat> ServerChat(AppHost host)
     {
         lock (host.Server.State)
@@ -44,7 +32,7 @@ public class ChatReportTests
     public async Task ChatShowsMessagesByDaySendsPollsAndDeletes()
     {
         await using var host = await AppHost.StartInShellAsync();
-        var page = await OpenMenuAsync<ChatPage>(host, "Chat");
+        var page = await host.OpenMenuAsync<ChatPage>("Chat");
         var vm = (ChatPageViewModel)page.BindingContext;
         await host.WaitUntilAsync(() => vm.GroupedItems.Count == 2);
 
@@ -92,7 +80,7 @@ public class ChatReportTests
     public async Task ChatKeepsTheTypedMessageWhenTheServerRefusesIt()
     {
         await using var host = await AppHost.StartInShellAsync();
-        var vm = (ChatPageViewModel)(await OpenMenuAsync<ChatPage>(host, "Chat")).BindingContext;
+        var vm = (ChatPageViewModel)(await host.OpenMenuAsync<ChatPage>("Chat")).BindingContext;
         await host.WaitUntilAsync(() => vm.GroupedItems.Count == 2);
         lock (host.Server.State)
             host.Server.State.Tokens.Clear();
@@ -111,7 +99,7 @@ public class ChatReportTests
     public async Task ChatSendsAFileAndAVoiceNote()
     {
         await using var host = await AppHost.StartInShellAsync();
-        var page = await OpenMenuAsync<ChatPage>(host, "Chat");
+        var page = await host.OpenMenuAsync<ChatPage>("Chat");
         var vm = (ChatPageViewModel)page.BindingContext;
         await host.WaitUntilAsync(() => vm.GroupedItems.Count == 2);
 
@@ -168,7 +156,7 @@ public class ChatReportTests
     public async Task ReportShowsTheYearsFiguresLowersProfitByTheTypedExpenseAndFilters()
     {
         await using var host = await AppHost.StartInShellAsync();
-        var page = await OpenMenuAsync<ReportPage>(host, "Report");
+        var page = await host.OpenMenuAsync<ReportPage>("Report");
         var vm = (ReportPageViewModel)page.BindingContext;
         await host.WaitUntilAsync(() => vm.Cards.Count == 6 && !vm.IsBusy);
 

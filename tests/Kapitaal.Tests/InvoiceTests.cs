@@ -269,9 +269,7 @@ public class InvoiceTests
 
     static async Task<(InvoicePage, InvoicePageViewModel)> OpenInvoicesAsync(AppHost host)
     {
-        var menu = host.Get<AppShellViewModel>();
-        await Exec(menu.OpenPageCommand, menu.MenuItems.Single(m => m.Type == "Invoice"));
-        var page = await ShownAsync<InvoicePage>(host);
+        var page = await host.OpenMenuAsync<InvoicePage>("Invoice");
         var vm = Assert.IsType<InvoicePageViewModel>(page.BindingContext);
         await host.WaitUntilAsync(() => vm.IsLoaded && !vm.IsBusy && vm.Items.Count > 0);
         return (page, vm);

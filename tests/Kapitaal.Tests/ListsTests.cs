@@ -15,15 +15,6 @@ namespace Kapitaal.Tests;
 /// <summary>The lists the menu opens: bank, VAT, subscriptions, notifications, link library (L1–L5).</summary>
 public class ListsTests
 {
-    /// <summary>Runs the menu entry of that type, as a tap in the flyout does, and waits for its page.</summary>
-    static async Task<T> OpenAsync<T>(AppHost host, string type) where T : Page
-    {
-        var menu = host.Get<AppShellViewModel>();
-        await DeviceHost.RunAsync(() => menu.OpenPageCommand.ExecuteAsync(menu.MenuItems.First(m => m.Type == type)));
-        await host.WaitUntilAsync(() => host.CurrentPage is T);
-        return (T)host.CurrentPage;
-    }
-
     static PopupPage TopPopup => DeviceHost.Run(() => MopupService.Instance.PopupStack.LastOrDefault());
 
     static string Text(PopupPage popup, string name) => DeviceHost.Run(() => popup.FindByName<Label>(name).Text);
@@ -40,7 +31,7 @@ public class ListsTests
     public async Task BankShowsEachAccountWithItsTransactionsDetailsAndLinks()
     {
         await using var host = await AppHost.StartInShellAsync();
-        var vm = (BankPageViewModel)(await OpenAsync<BankPage>(host, "Bank")).BindingContext;
+        var vm = (BankPageViewModel)(await host.OpenMenuAsync<BankPage>("Bank")).BindingContext;
         var transactions = vm.TransactionViewModel;
         await host.WaitUntilAsync(() => transactions.Items.Count > 0);
 
@@ -72,7 +63,7 @@ public class ListsTests
     public async Task BankCardShowsTheBalanceInEurosAfterTheDateHelpersSetTheirCulture()
     {
         await using var host = await AppHost.StartInShellAsync();
-        var page = await OpenAsync<BankPage>(host, "Bank");
+        var page = await host.OpenMenuAsync<BankPage>("Bank");
         var vm = (BankPageViewModel)page.BindingContext;
         await host.WaitUntilAsync(() => vm.Items.Count == 2);
 
@@ -90,7 +81,7 @@ public class ListsTests
     public async Task VatListsReturnsWithThePendingQuarterConfirmsItAndOpensAReturn()
     {
         await using var host = await AppHost.StartInShellAsync();
-        var vm = (VatPageViewModel)(await OpenAsync<VatPage>(host, "Tax")).BindingContext;
+        var vm = (VatPageViewModel)(await host.OpenMenuAsync<VatPage>("Tax")).BindingContext;
         await host.WaitUntilAsync(() => vm.Items.Count == 3);
 
         var today = DateTime.Today;
@@ -124,7 +115,7 @@ public class ListsTests
         var today = DateTime.Today;
         lock (host.Server.State)
             user.Invoices.Single(i => i.Status == "1").CreatedAt = new DateTime(today.Year, (today.Month - 1) / 3 * 3 + 1, 1).AddDays(-1);
-        var vm = (VatPageViewModel)(await OpenAsync<VatPage>(host, "Tax")).BindingContext;
+        var vm = (VatPageViewModel)(await host.OpenMenuAsync<VatPage>("Tax")).BindingContext;
         await host.WaitUntilAsync(() => vm.Items.Count == 3);
 
         await Run(vm.OpenPdfCommand, vm.Items[0]);
@@ -146,7 +137,7 @@ public class ListsTests
             user.Tasks.Clear();
             user.VatReturns.Add(new BookkeepingServer.Data.ANG_ITEM { ID = "83", QUART = "1", STATUS = "-1", DATE = "01-01-2000", OUR_REF = "BTW-Q1-83" });
         }
-        var vm = (VatPageViewModel)(await OpenAsync<VatPage>(host, "Tax")).BindingContext;
+        var vm = (VatPageViewModel)(await host.OpenMenuAsync<VatPage>("Tax")).BindingContext;
         await host.WaitUntilAsync(() => vm.Items.Count == 3 && !vm.IsBusy);
         Assert.Equal("1", vm.Items.Single(i => i.ID == "83").STATUS);
         Assert.Equal(vm.Items, vm.AllItems);
@@ -162,7 +153,7 @@ public class ListsTests
     public async Task SubscriptionsShowPaymentsWithTheirInvoiceAndPayLink()
     {
         await using var host = await AppHost.StartInShellAsync();
-        var vm = (SubscriptionsPageViewModel)(await OpenAsync<SubscriptionPage>(host, "Subscriptions")).BindingContext;
+        var vm = (SubscriptionsPageViewModel)(await host.OpenMenuAsync<SubscriptionPage>("Subscriptions")).BindingContext;
         await host.WaitUntilAsync(() => vm.Items.Count == 3);
         Assert.Equal(["Betalen", "Ontvangen", "Betaald"], vm.Items.Select(p => p.T_STATUS));
 
@@ -180,7 +171,7 @@ public class ListsTests
     public async Task NotificationsListOpenOneOnTapAndOneNamedByTheQuery()
     {
         await using var host = await AppHost.StartInShellAsync();
-        var page = await OpenAsync<NotificationsPage>(host, "Notifications");
+        var page = await host.OpenMenuAsync<NotificationsPage>("Notifications");
         var vm = (NotificationsPageViewModel)page.BindingContext;
         await host.WaitUntilAsync(() => vm.Items.Count == 2);
         Assert.Equal([NotificationType.Status1, NotificationType.Status2], vm.Items.Select(n => n.Type));
@@ -202,7 +193,7 @@ public class ListsTests
     public async Task LinkLibraryOpensAFolderAndALink()
     {
         await using var host = await AppHost.StartInShellAsync();
-        var page = await OpenAsync<LinkLibraryPage>(host, "Link");
+        var page = await host.OpenMenuAsync<LinkLibraryPage>("Link");
         var vm = (LinKLibraryPageViewModel)page.BindingContext;
         await host.WaitUntilAsync(() => vm.FolderItems?.Count == 2);
 

@@ -17,8 +17,7 @@ public class RelationsTests
     /// <summary>Opens the menu's Relation entry and waits for the list the server holds.</summary>
     static async Task<RelationsViewModel> OpenRelationsAsync(AppHost host)
     {
-        var shell = host.Get<AppShellViewModel>();
-        await DeviceHost.RunAsync(() => shell.OpenPageCommand.ExecuteAsync(shell.MenuItems.Single(m => m.Type == "Relation")));
+        await host.OpenMenuAsync<MessageboxPage>("Relation");
         var vm = host.Get<RelationsViewModel>();
         await host.WaitUntilAsync(() => host.CurrentPage is MessageboxPage && !vm.IsBusy && vm.Items.Count == Relations(host).Count);
         return vm;
