@@ -330,4 +330,18 @@ public class InvoiceTests
         stream.Position = 0;
         return new StreamReader(stream).ReadToEnd();
     });
+
+    [Fact]
+    public async Task RefusedNumberPostLeavesTheLocalNumberAsItWas()
+    {
+        await using var host = await AppHost.StartAsync(signedIn: true);
+        var numbers = host.Get<Kapitaal.Service.IUserService>();
+        var storage = host.Get<Kapitaal.Service.IStorageService>();
+        lock (host.Server.State)
+            host.Server.State.Tokens.Clear();
+
+        Assert.False(await DeviceHost.RunAsync(() => numbers.SaveAndIncrementInvoiceNumberAsync("2026003")));
+        Assert.Null(storage.GetValue<string>(Kapitaal.Service.StorageService.Keys.Invoice_Number));
+        Assert.Equal("2026003", host.Server.State.Users[0].Values["FACT_ID"]);
+    }
 }

@@ -81,7 +81,8 @@ namespace Kapitaal.Service
                     DECRIPT = true,
                     UID = GetToken()
                 };
-                await ApiManager.post_VAL(request);
+                if (string.IsNullOrEmpty(await ApiManager.post_VAL(request)))
+                    return false;
             }
             catch (Exception ex)
             {
