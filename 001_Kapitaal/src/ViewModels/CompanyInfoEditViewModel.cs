@@ -76,8 +76,8 @@ namespace Kapitaal.ViewModels
                         // The stored "Token" value is used both to fetch the settings record and
                         // as its ID when sending.
                         string userId = StorageService.GetValue<string>("Token", "");
-                        // The settings record is fetched once and reused on later saves; only the
-                        // first item returned is used.
+                        // The settings record is fetched once, when none is held yet; only the first
+                        // item returned is used.
                         if(Company_Info == null)
                         {
                             Company_Info = (await ApiManager.GET_SETING(userId)).FirstOrDefault();

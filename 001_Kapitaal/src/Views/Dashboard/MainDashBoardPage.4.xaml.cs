@@ -10,6 +10,11 @@ namespace Kapitaal.Views.Dashboard;
 
 public partial class MainDashBoardPage : ContentPageBase
 {
+    public MainDashBoardPage()
+    {
+        InitializeComponent();
+    }
+
     /// <summary>
     /// Builds a new view tree on every call, so each use of the template gets its own tile.
     /// </summary>

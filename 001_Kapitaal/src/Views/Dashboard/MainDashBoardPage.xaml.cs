@@ -224,7 +224,7 @@ namespace Kapitaal.Views.Dashboard
             carousel.SetBinding(ItemsView.ItemsSourceProperty, "CardViews");
             carousel.HorizontalScrollBarVisibility = ScrollBarVisibility.Never;
             carousel.Margin = new Thickness(0, 0, 0, 3);
-            // The template receives this page as root so item views can reach it.
+            // Each card gets its own view tree from CreateCardTemplate.
             carousel.ItemTemplate = new DataTemplate(CreateCardTemplate);
             card.Children.Add(carousel);
 
@@ -348,7 +348,7 @@ namespace Kapitaal.Views.Dashboard
             menu.SetValue(TemplatedView.ControlTemplateProperty, FindStaticResource("FloatingMenu_ControlTemplate"));
             menu.SetValue(FloatingMenu.ItemsAlignmentProperty, ItemAlignment.Center);
             menu.SetValue(FloatingMenu.SpacingProperty, 50f);
-            // Every menu item is drawn through SendMenuItemTemplate, which gets this page as root.
+            // Every menu item is drawn through LoadIconTextTemplate.
             menu.SetValue(FloatingMenu.ItemControlTemplateProperty, new ControlTemplate(LoadIconTextTemplate));
 
             var revenueItem = new FloatingMenuItem();

@@ -332,7 +332,7 @@ public partial class InvoicePage : ContentPageBase
 
         headerGrid.Children.Add(icon);
         expander.Header = headerGrid;
-        // Details are built from LoadInvoiceDetailsTemplate through the lazy expander, so they are
+        // Details are built from LoadDataTemplate through the lazy expander, so they are
         // created only when the row is expanded.
         expander.SetValue(LazyExpander.ContentTemplateProperty, new ControlTemplate(LoadDataTemplate));
 
