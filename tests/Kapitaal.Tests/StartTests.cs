@@ -204,10 +204,9 @@ public class StartTests
             TaskScheduler.UnobservedTaskException -= (EventHandler<UnobservedTaskExceptionEventArgs>)h;
 
         LeaveFaultedTask("Kapotte taak");
-        GC.Collect();
-        GC.WaitForPendingFinalizers();
 
-        await host.WaitUntilAsync(() => host.Window.Page is NavigationPage && host.Server.State.DeviceReports.Count > 0);
+        // The task is finalized, and its error raised, once no thread holds it any more.
+        await host.WaitUntilAsync(() => { GC.Collect(); return host.Window.Page is NavigationPage && host.Server.State.DeviceReports.Count > 0; });
         Assert.Contains(DeviceHost.Alerts, a => a.Title == "FOUT");
         Assert.IsType<PinCode>(host.CurrentPage);
         var report = Assert.Single(host.Server.State.DeviceReports);
