@@ -92,6 +92,11 @@ public static class DeviceHost
             var harmony = new Harmony("MauiHost");
             harmony.Patch(AccessTools.Method(typeof(FileBase), "PlatformOpenReadAsync"), new HarmonyMethod(OpenRead));
             harmony.Patch(AccessTools.Method(typeof(FileBase), "PlatformGetContentType"), new HarmonyMethod(ContentType));
+            // Permissions are platform code too; this device answers as a phone does once the user has allowed
+            // (granted, no rationale to show).
+            harmony.Patch(AccessTools.Method(typeof(Permissions.BasePlatformPermission), nameof(Permissions.BasePlatformPermission.CheckStatusAsync)), new HarmonyMethod(Granted));
+            harmony.Patch(AccessTools.Method(typeof(Permissions.BasePlatformPermission), nameof(Permissions.BasePlatformPermission.RequestAsync)), new HarmonyMethod(Granted));
+            harmony.Patch(AccessTools.Method(typeof(Permissions.BasePlatformPermission), nameof(Permissions.BasePlatformPermission.ShouldShowRationale)), new HarmonyMethod(NoRationale));
         }
     }
 
@@ -101,6 +106,18 @@ public static class DeviceHost
     static bool OpenRead(FileBase __instance, ref Task<Stream> __result)
     {
         __result = Task.FromResult<Stream>(File.OpenRead(__instance.FullPath));
+        return false;
+    }
+
+    static bool Granted(ref Task<PermissionStatus> __result)
+    {
+        __result = Task.FromResult(PermissionStatus.Granted);
+        return false;
+    }
+
+    static bool NoRationale(ref bool __result)
+    {
+        __result = false;
         return false;
     }
 

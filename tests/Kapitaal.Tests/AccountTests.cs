@@ -79,21 +79,25 @@ public class AccountTests
         Assert.Equal((user.User.NAME, user.User.EMAIL), (vm.UserName, vm.Email));
         Assert.NotNull(vm.CompanyLogo);
 
-        // The logo options: remove the logo.
-        var popup = await RunAsync<LogoOptionsPopup>(host, vm.LogoTappedCommand);
-        DeviceHost.Run(() =>
+        // The logo options: remove the logo, then a picture from the gallery becomes the logo.
+        async Task ChooseLogoOptionAsync(int id)
         {
-            var remove = popup.GetVisualTreeDescendants().OfType<View>().SelectMany(v => v.GestureRecognizers).OfType<TapGestureRecognizer>()
-                .Single(t => t.CommandParameter is ActionsItems { ActionId: 2 });
-            remove.Command.Execute(remove.CommandParameter);
-        });
+            var popup = await RunAsync<LogoOptionsPopup>(host, vm.LogoTappedCommand);
+            DeviceHost.Run(() =>
+            {
+                var option = popup.GetVisualTreeDescendants().OfType<View>().SelectMany(v => v.GestureRecognizers).OfType<TapGestureRecognizer>()
+                    .Single(t => t.CommandParameter is ActionsItems item && item.ActionId == id);
+                option.Command.Execute(option.CommandParameter);
+            });
+        }
+        await ChooseLogoOptionAsync(2);
         await host.WaitUntilAsync(() => host.CurrentPage is AccountInfo && vm.CompanyLogo == null);
         Assert.Null(user.Logo);
 
-        // A picked picture (MediaService stops on MAUI Permissions here) becomes the logo.
-        await vm.SaveLogoAsync(new MediaFileResult { FileName = "nieuw.png", Bytes = [4, 5, 6] });
+        AppHost.PickNext("nieuw.png", [4, 5, 6]);
+        await ChooseLogoOptionAsync(1);
+        await host.WaitUntilAsync(() => host.CurrentPage is AccountInfo && vm.CompanyLogo != null);
         Assert.Equal(new byte[] { 4, 5, 6 }, user.Logo.FILE_CONTENT);
-        Assert.NotNull(vm.CompanyLogo);
 
         // Change PIN: the PIN page with its back button, the new PIN twice.
         var pin = await RunAsync<PinCode>(host, vm.SecurityCommand, vm.Items.Single(i => i.Route == nameof(PinCode)));

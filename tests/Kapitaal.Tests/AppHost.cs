@@ -101,6 +101,14 @@ public sealed class AppHost : IAsyncDisposable
 
     public T Get<T>() => App.Services.GetRequiredService<T>();
 
+    /// <summary>Puts a file on the device for the next picker or camera to hand out.</summary>
+    public static void PickNext(string name, byte[] content)
+    {
+        var path = Path.Combine(DeviceHost.DataDirectory, name);
+        File.WriteAllBytes(path, content);
+        DeviceHost.NextPickedFile = path;
+    }
+
     /// <summary>The token the app holds.</summary>
     public string Token => Get<IStorageService>().GetValue<string>("Token");
 

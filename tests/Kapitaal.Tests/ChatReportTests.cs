@@ -1,7 +1,6 @@
 using BookkeepingServer;
 using Kapitaal.Cells;
 using Kapitaal.Models;
-using Kapitaal.Service;
 using Kapitaal.ViewModels;
 using Kapitaal.ViewModels.Dashboard.Menus;
 using Kapitaal.ViewModels.Startup;
@@ -103,22 +102,22 @@ public class ChatReportTests
         var vm = (ChatPageViewModel)page.BindingContext;
         await host.WaitUntilAsync(() => vm.GroupedItems.Count == 2);
 
-        // The sheet offers gallery, camera, file and recording; its pickers stop on MAUI's Permissions
-        // here, so the test hands over what the picker gives.
-        DeviceHost.Run(() => vm.AttachmentCommand.Execute(null));
-        await host.WaitUntilAsync(() => host.CurrentPage is ActionsPage);
+        // The sheet offers gallery, camera, file and recording; the camera's photo is sent.
         var actions = host.Get<ActionsPageViewModel>();
-        Assert.Equal(4, actions.Items.Count);
-        var pdf = "%PDF-1.4 bon"u8.ToArray();
-        await DeviceHost.RunAsync(async () =>
+        async Task ChooseAsync(int id)
         {
-            await Application.Current.MainPage.Navigation.PopModalAsync();
-            actions.ChatMediaAction(new MediaFileResult { FileName = "bon.pdf", Bytes = pdf });
-        });
+            DeviceHost.Run(() => vm.AttachmentCommand.Execute(null));
+            await host.WaitUntilAsync(() => host.CurrentPage is ActionsPage);
+            Assert.Equal(4, actions.Items.Count);
+            DeviceHost.Run(() => actions.ActionItemCommand.Execute(actions.Items.Single(i => i.ActionId == id)));
+        }
+        byte[] photo = [0xFF, 0xD8, 0xFF];
+        AppHost.PickNext("foto.jpg", photo);
+        await ChooseAsync(2);
         await host.WaitUntilAsync(() => Shown(vm).Count == 4);
         var file = ServerChat(host)[^1];
-        Assert.Equal((1, "bon.pdf"), (file.TYPE, file.FILE_NA));
-        Assert.Equal(pdf, file.FILE_CONTENT);
+        Assert.Equal((1, "foto.jpg"), (file.TYPE, file.FILE_NA));
+        Assert.Equal(photo, file.FILE_CONTENT);
         Assert.Equal(3, actions.Items.Count);
         Assert.Null(actions.ChatMediaAction);
 
@@ -127,13 +126,9 @@ public class ChatReportTests
         await DeviceHost.RunAsync(() => Shell.Current.GoToAsync(".."));
         await host.WaitUntilAsync(() => host.CurrentPage is ChatPage);
 
-        // Recording starts after AudioService's microphone check, which throws here: the test starts
-        // the recorder as a granted check would.
-        await DeviceHost.RunAsync(async () =>
-        {
-            await host.Get<AudioService>().StartRecordingAsync();
-            vm.IsRecording = true;
-        });
+        // The recording entry starts the recorder once the microphone is allowed.
+        await ChooseAsync(4);
+        await host.WaitUntilAsync(() => vm.IsRecording);
         await Task.Delay(300);
         await DeviceHost.RunAsync(() => vm.StopRecordingCommand.ExecuteAsync(null));
         Assert.True(vm.HasRecordedAudio);

@@ -96,19 +96,19 @@ public class DashboardTests
         var quarter = new DateTime(today.Year, (today.Month - 1) / 3 * 3 + 1, 1);
         Assert.Equal((quarter, quarter.AddMonths(3).AddDays(-1)), (vm.MinimumDate, vm.MaximumDate));
 
-        // What the file action does once the picker has handed over a PDF (MAUI's Permissions, which
-        // the pickers ask first, throw on this target), then OK on the preview.
-        await DeviceHost.RunAsync(async () =>
-        {
-            await Application.Current.MainPage.Navigation.PopModalAsync();
-            host.Get<ActionsPageViewModel>().MediaAction(Receipt, true, "/cache/bon.pdf", true);
-        });
+        // The sheet's gallery hands over a photo; Retake on the preview opens the gallery again, then OK.
+        var actions = host.Get<ActionsPageViewModel>();
+        AppHost.PickNext("wazig.jpg", [1]);
+        DeviceHost.Run(() => actions.ActionItemCommand.Execute(actions.Items.Single(i => i.ActionId == 1)));
         await host.WaitUntilAsync(() => host.CurrentPage is PdfPage);
         var preview = host.CurrentPage;
         Assert.Equal((true, false), DeviceHost.Run(() => (preview.FindByName<View>("OkRetakeRegion").IsVisible, preview.FindByName<View>("BackDownloadRegion").IsVisible)));
-        DeviceHost.Run(() => typeof(PdfPage).GetMethod("OnOkButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(preview, new object[] { null, EventArgs.Empty }));
+        AppHost.PickNext("bon.jpg", Receipt);
+        Click(preview, "OnRetakeButtonClicked");
+        await host.WaitUntilAsync(() => host.CurrentPage is PdfPage && host.CurrentPage != preview);
+        Click(host.CurrentPage, "OnOkButtonClicked");
         await host.WaitUntilAsync(() => vm.HasMadeTheMediaSelection && host.CurrentPage is AddRevenue);
-        Assert.True(vm.IsPdfVisible);
+        Assert.False(vm.IsPdfVisible);
 
         await PayWithAsync(host, vm, 2);
         Assert.True(vm.AreDiscountFieldsVisible);
@@ -240,6 +240,9 @@ public class DashboardTests
         DeviceHost.Run(() => answer((T)(object)MopupService.Instance.PopupStack[^1]));
         await DeviceHost.IdleAsync();
     }
+
+    static void Click(Page page, string handler) =>
+        DeviceHost.Run(() => typeof(PdfPage).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty }));
 
     static IEnumerable<T> Find<T>(Element root) => DeviceHost.Run(() => root.GetVisualTreeDescendants().OfType<T>().ToList());
 }

@@ -102,7 +102,7 @@ public partial class AccountInfoViewModel : BaseViewModel
     /// <summary>
     /// Sends the picked picture as the company logo and shows what the server stored.
     /// </summary>
-    public async Task SaveLogoAsync(MediaFileResult file)
+    async Task SaveLogoAsync(MediaFileResult file)
     {
         var saved = await ApiManager.POST_LOGO(new INPUT { UID = StorageService.GetValue<string>("Token", ""), FILE_NA = file.FileName, FILE_CONTENT = file.Bytes });
         if (saved?.FILE_CONTENT != null)
