@@ -79,7 +79,12 @@ internal static class Api
             var user = c.S.UserByEmail(b.Email);
             if (string.IsNullOrEmpty(b.ConfirmCode))
             {
-                if (user != null) c.S.ResetCodes[key] = RandomNumberGenerator.GetInt32(0, 1_000_000).ToString("D6");
+                if (user != null)
+                {
+                    c.S.ResetCodes[key] = RandomNumberGenerator.GetInt32(0, 1_000_000).ToString("D6");
+                    // The back end e-mails the code; here the mail is one line on the console.
+                    Console.WriteLine($"Mail to {user.User.EMAIL}: reset code {c.S.ResetCodes[key]}");
+                }
                 return Text("101");
             }
             if (user == null || !c.S.ResetCodes.TryGetValue(key, out var code) || code != b.ConfirmCode.Trim() || string.IsNullOrEmpty(b.NewPassword))

@@ -104,14 +104,20 @@ public class StartTests
         await DeviceHost.RunAsync(() => ((LoginPageViewModel)((LoginPage)host.CurrentPage).ViewModel).ForgotCommand.ExecuteAsync(null));
         var forgot = (ForgotPageViewModel)Assert.IsType<ForgotPage>(host.CurrentPage).ViewModel;
         DeviceHost.Run(() => forgot.Email = AppHost.Email);
+        // The server writes the mail with the code on its console.
+        var console = Console.Out;
+        var mail = new StringWriter();
+        Console.SetOut(mail);
         await DeviceHost.RunAsync(() => forgot.ForgotCommand.ExecuteAsync(null));
         await DeviceHost.IdleAsync();
+        Console.SetOut(console);
+        Assert.StartsWith($"Mail to {AppHost.Email}: reset code ", mail.ToString());
 
         var withCode = (ForgotPageWithCodeViewModel)Assert.IsType<ForgotPageWithCode>(host.CurrentPage).ViewModel;
         Assert.Equal(AppHost.Email, withCode.Email);
         DeviceHost.Run(() =>
         {
-            withCode.Code = host.Server.State.ResetCodes[AppHost.Email];
+            withCode.Code = mail.ToString().Trim().Split(' ')[^1];
             withCode.Password = "Nieuw456!";
         });
         await DeviceHost.RunAsync(() => withCode.VerifyCommand.ExecuteAsync(null));
