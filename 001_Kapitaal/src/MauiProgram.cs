@@ -99,8 +99,9 @@ public static class MauiProgram
         // View models are single instances, reset through IsLoaded; pages and popups are made anew,
         // and so are the view models of the forms each page fills afresh: a PIN page no longer shown
         // must not act on digits typed into the next one, an invoice lets go of its messages on Back,
-        // an add revenue / expense page holds its own document and amount.
-        Type[] perPage = [typeof(Kapitaal.ViewModels.Startup.PinCodeViewModel), typeof(Kapitaal.ViewModels.Dashboard.Menus.CreateInvoiceViewModel), typeof(Kapitaal.ViewModels.Dashboard.TabsVM.AddOperationViewModel)];
+        // an add revenue / expense page holds its own document and amount, a change-password page
+        // keeps no passwords typed before.
+        Type[] perPage = [typeof(Kapitaal.ViewModels.Startup.PinCodeViewModel), typeof(Kapitaal.ViewModels.Dashboard.Menus.CreateInvoiceViewModel), typeof(Kapitaal.ViewModels.Dashboard.TabsVM.AddOperationViewModel), typeof(Kapitaal.ViewModels.Startup.ChangePasswordPageViewModel)];
         foreach (var type in typeof(App).Assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract && !t.IsNested))
         {
             if (typeof(Page).IsAssignableFrom(type) || perPage.Contains(type))

@@ -123,6 +123,11 @@ public class AccountTests
         await host.WaitUntilAsync(() => host.CurrentPage is AccountInfo);
         Assert.NotNull(host.Server.State.Login(AppHost.Email, "Nieuw456!"));
         Assert.Null(host.Server.State.Login(AppHost.Email, AppHost.Password));
+
+        // Opened again, the page has its fields empty.
+        page = await RunAsync<ChangePasswordPage>(host, account.SecurityCommand, account.Items.Single(i => i.Route == nameof(ChangePasswordPage)));
+        vm = (ChangePasswordPageViewModel)page.BindingContext;
+        Assert.All([vm.OldPassword, vm.NewPassword, vm.ConfirmPassword], Assert.Null);
     }
 
     [Theory]

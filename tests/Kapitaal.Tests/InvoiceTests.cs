@@ -146,6 +146,13 @@ public class InvoiceTests
         var relationPage = await ShownAsync<RelationPage>(host);
         var relations = (RelationViewModel)relationPage.BindingContext;
         await host.WaitUntilAsync(() => relations.Items.Count == 2);
+        // The picker opened again offers the relations the server holds now.
+        await DeviceHost.RunAsync(() => Shell.Current.GoToAsync(".."));
+        lock (host.Server.State)
+            host.Server.State.Users[0].Relations.RemoveAll(r => r.RelationName != "Petra Bakker");
+        await Exec(vm.AddInvoiceRelationCommand);
+        relationPage = await ShownAsync<RelationPage>(host);
+        await host.WaitUntilAsync(() => relations.Items.Count == 1);
         Tap(Row(relationPage, relations.Items.Single(r => r.RelationName == "Petra Bakker")));
         await ShownAsync<CreateInvoicePage>(host);
         Assert.Equal("Petra Bakker", vm.RelationItem.RelationName);
@@ -163,6 +170,11 @@ public class InvoiceTests
         await ShownAsync<CreateInvoicePage>(host);
         Assert.Equal((200d, 42d, 242d), (vm.SubTotal, vm.Tax, vm.Total));
         Assert.Contains("€ 242.00", Texts(page.Content));
+        await Exec(vm.AddInvoiceLineCommand);
+        line = (AddLineInvoiceViewModel)(await ShownAsync<AddLineInvoice>(host)).BindingContext;
+        DeviceHost.Run(() => (line.Description, line.Amount, line.Quantity, line.SelectedTaxOption) = ("Reiskosten", "12.35", "4", line.TaxTypes.Single(t => t.Id == 1)));
+        await Exec(line.SaveCommand);
+        await ShownAsync<CreateInvoicePage>(host);
 
         await Exec(vm.SaveCommand);
         await AnswerAsync(host, true);
@@ -173,8 +185,19 @@ public class InvoiceTests
         lock (host.Server.State)
         {
             var stored = host.Server.State.Users[0].Invoices.Single(i => i.InvoiceNumber == "2026003");
-            Assert.Equal(("Petra Bakker", "242", "1"), (stored.Relation.RelationName, stored.TotalIncludeTax, stored.Status));
-            Assert.Equal(("Advies", "100", "2", "21"), (stored.InvoiceItems[0].Description, stored.InvoiceItems[0].Price, stored.InvoiceItems[0].Quantity, stored.InvoiceItems[0].Vat));
+            Assert.Equal(("Petra Bakker", "295.85", "1"), (stored.Relation.RelationName, stored.TotalIncludeTax, stored.Status));
+            Assert.Equal(("Advies", "100", "2", "21"), (stored.InvoiceItems[1].Description, stored.InvoiceItems[1].Price, stored.InvoiceItems[1].Quantity, stored.InvoiceItems[1].Vat));
+        }
+
+        // Booked straight from the list, the new invoice books its VAT per rate and per line, in cents.
+        await Exec(list.AddToDataCommand, list.Items[0]);
+        await AnswerAsync(host, true);
+        await host.WaitUntilAsync(() => list.Items[0].Status == "2");
+        lock (host.Server.State)
+        {
+            var booking = host.Server.State.Users[0].Bookings.Single(b => b.INP_NUMB == "2026003");
+            Assert.Equal((295.85m, 249.4m, 42m, 4.45m), (booking.SUM_INC, booking.SUM_EXC, booking.SUM_TAX_21, booking.SUM_TAX_9));
+            Assert.Equal([4.45m, 42m], booking.LIST_INPUT.Select(i => i.BTW));
         }
         Assert.Empty(DeviceHost.Errors);
     }

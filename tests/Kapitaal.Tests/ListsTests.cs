@@ -105,6 +105,13 @@ public class ListsTests
         await host.WaitUntilAsync(() => host.CurrentPage is PdfPage);
         var pdf = DeviceHost.Run(() => ((MemoryStream)host.CurrentPage.FindByName<Controls.PdfView>("PDF_VIEW").PdfStream).ToArray());
         Assert.Equal(user.Files["ANGV/BTW-Q3-81"], pdf);
+
+        // Back on the page the list is the server's again: the confirmed quarter is its return; a refresh loads it once.
+        await DeviceHost.RunAsync(() => Shell.Current.GoToAsync(".."));
+        await host.WaitUntilAsync(() => host.CurrentPage is VatPage && !vm.IsBusy && vm.Items[0].ID != "New");
+        await Run(vm.RefreshCommand);
+        await host.WaitUntilAsync(() => !vm.IsBusy && !vm.IsRefreshing);
+        Assert.Equal([user.VatReturns[^1].ID, "82", "81"], vm.Items.Select(i => i.ID));
     }
 
     [Fact]

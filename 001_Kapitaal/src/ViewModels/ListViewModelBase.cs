@@ -120,10 +120,16 @@ public abstract partial class ListViewModelBase<TResponse, TItem> : BaseViewMode
         }
     }
 
+    Task refreshing = Task.CompletedTask;
+
+    /// <summary>
+    /// Setting IsRefreshing makes every RefreshView bound to this view model run this command
+    /// again; those runs join the reload under way, so the list loads once.
+    /// </summary>
     [RelayCommand]
     Task Refresh()
     {
         IsRefreshing = true;
-        return ReloadAsync();
+        return refreshing.IsCompleted ? refreshing = ReloadAsync() : refreshing;
     }
 }

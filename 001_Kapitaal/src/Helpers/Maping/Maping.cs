@@ -184,7 +184,7 @@ namespace Kapitaal.Helpers.Maping
 
         /// <summary>
         /// Date is always today in dd-MM-yyyy, not taken from the line. Numbers are written with
-        /// the current culture's ToString.
+        /// the current culture's ToString; the line's total and VAT in cents.
         /// </summary>
         public static INVO_ITEM ToInvoItem(this InvoiceLineItems data_in)
         {
@@ -195,7 +195,8 @@ namespace Kapitaal.Helpers.Maping
                 Price = data_in.Price.ToString(),
                 Vat = data_in.Tax_per.ToString(),
                 Quantity = data_in.Quantity.ToString(),
-                Total = data_in.Total.ToString(),
+                Total = Math.Round(data_in.Total, 2).ToString(),
+                Vat_VAL = Math.Round(data_in.Tax_val, 2),
                 ProductId = "",
                 Description = data_in.Desciption_details
             };

@@ -286,8 +286,12 @@ namespace Kapitaal.ViewModels.Dashboard.Menus
                     InvoiceNumber = this.InvoiceNumber,
                     CreatedAt = (InvoDatecreate),
                     ExpirationDate = InvoDatecreate.AddDays(SelectedDay).ToString("dd-MM-yyyy"),
-                    TotalExcludeTax = SubTotal.ToString(),
-                    TotalIncludeTax = Total.ToString(),
+                    // In cents, as the PDF shows them, with the VAT per rate the page shows, so
+                    // this copy booked from the list books its VAT.
+                    TotalExcludeTax = Math.Round(SubTotal, 2).ToString(),
+                    TotalIncludeTax = Math.Round(Total, 2).ToString(),
+                    SumOfTax21Val = Math.Round(InvoiceItemsListViewing.Where(i => i.Tax_per == 21).Sum(i => (decimal)i.Tax_val), 2),
+                    SumOfTax9Val = Math.Round(InvoiceItemsListViewing.Where(i => i.Tax_per == 9).Sum(i => (decimal)i.Tax_val), 2),
                     Relation = RelationItem,
                     InvoiceItems = InvoiceItemsListViewing.Select((item) => item.ToInvoItem()).ToList()
                 };

@@ -9,9 +9,12 @@ public partial class RelationPage : ContentPageBase
         InitializeComponent();
     }
 
+    /// <summary>
+    /// Reloads on every opening, so the picker offers the relations the server holds now.
+    /// </summary>
     protected override async void OnAppearing()
     {
         base.OnAppearing();
-        await ((RelationViewModel)ViewModel).LoadAsync();
+        await ((RelationViewModel)ViewModel).ReloadAsync();
     }
 }

@@ -15,7 +15,7 @@ public partial class VatPage : ContentPageBase
     protected override async void OnAppearing()
     {
         base.OnAppearing();
-        await ((VatPageViewModel)ViewModel).LoadAsync();
+        await ((VatPageViewModel)ViewModel).ReloadAsync();
     }
 
     /// <summary>
