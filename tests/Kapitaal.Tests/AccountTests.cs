@@ -11,7 +11,6 @@ using Kapitaal.Views.Startup;
 using MauiHost;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
-using Mopups.Services;
 
 namespace Kapitaal.Tests;
 
@@ -29,8 +28,7 @@ public class AccountTests
     static async Task<T> RunAsync<T>(AppHost host, ICommand command, object parameter = null) where T : Page
     {
         DeviceHost.Run(() => command.Execute(parameter));
-        await host.WaitUntilAsync(() => host.CurrentPage is T);
-        return (T)host.CurrentPage;
+        return await host.ShownAsync<T>();
     }
 
     static async Task<AccountInfo> OpenAccountAsync(AppHost host)
@@ -42,18 +40,15 @@ public class AccountTests
     /// <summary>The message of the alert popup on top; presses its OK button.</summary>
     static async Task<string> AnswerAlertAsync(AppHost host)
     {
-        await host.WaitUntilAsync(() => MopupService.Instance.PopupStack.LastOrDefault() is AlertPopup);
+        var popup = await host.PopupAsync<AlertPopup>();
         var message = DeviceHost.Run(() =>
         {
-            var popup = MopupService.Instance.PopupStack[^1];
             ((IButton)popup.GetVisualTreeDescendants().OfType<Button>().Single()).Clicked();
             return popup.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text).Last(t => !string.IsNullOrEmpty(t));
         });
         await DeviceHost.IdleAsync();
         return message;
     }
-
-    static string Text(AppHost host, string key) => host.Get<ILocalizer>().Localize(key);
 
     [Fact]
     public async Task SettingsEntriesOpenAccountAndCompanyPages()
@@ -123,7 +118,7 @@ public class AccountTests
         DeviceHost.Run(() => (vm.OldPassword, vm.NewPassword, vm.ConfirmPassword) = (AppHost.Password, "Nieuw456!", "Nieuw456!"));
 
         DeviceHost.Run(() => vm.SaveCommand.Execute(null));
-        Assert.Equal(Text(host, "ChangePasswordSuccessMessage"), await AnswerAlertAsync(host));
+        Assert.Equal(host.Text("ChangePasswordSuccessMessage"), await AnswerAlertAsync(host));
         await host.WaitUntilAsync(() => host.CurrentPage is AccountInfo);
         Assert.NotNull(host.Server.State.Login(AppHost.Email, "Nieuw456!"));
         Assert.Null(host.Server.State.Login(AppHost.Email, AppHost.Password));
@@ -146,7 +141,7 @@ public class AccountTests
         DeviceHost.Run(() => (vm.OldPassword, vm.NewPassword, vm.ConfirmPassword) = (old, password, confirm));
 
         DeviceHost.Run(() => vm.SaveCommand.Execute(null));
-        Assert.Equal(Text(host, messageKey), await AnswerAlertAsync(host));
+        Assert.Equal(host.Text(messageKey), await AnswerAlertAsync(host));
         Assert.NotNull(host.Server.State.Login(AppHost.Email, AppHost.Password));
     }
 
@@ -161,7 +156,7 @@ public class AccountTests
         var edit = (CompanyInfoEditViewModel)(await RunAsync<CompanyInfoEditPage>(host, view.EditCommand)).ViewModel;
         DeviceHost.Run(() => { edit.EditedCompanyInfo.CompanyName = "Nieuwe Naam BV"; edit.EditedCompanyInfo.City = "Utrecht"; });
         DeviceHost.Run(() => edit.SaveCompanyInfoCommand.Execute(null));
-        Assert.Equal(Text(host, "CompanyUpdateSuccessMessage"), await AnswerAlertAsync(host));
+        Assert.Equal(host.Text("CompanyUpdateSuccessMessage"), await AnswerAlertAsync(host));
 
         await host.WaitUntilAsync(() => host.CurrentPage is CompanyInfoPage && view.OriginalCompanyInfo.CompanyName == "Nieuwe Naam BV");
         Assert.Equal("Utrecht", view.OriginalCompanyInfo.City);
@@ -182,7 +177,7 @@ public class AccountTests
         host.Get<IStorageService>().SaveKeyValuePairAsync("Token", "verlopen");
 
         DeviceHost.Run(() => edit.SaveCompanyInfoCommand.Execute(null));
-        Assert.Equal(Text(host, "CompanyUpdateErrorSuccessMessage"), await AnswerAlertAsync(host));
+        Assert.Equal(host.Text("CompanyUpdateErrorSuccessMessage"), await AnswerAlertAsync(host));
         Assert.Equal(name, BaseViewModel.Company_Info.NAME);
         Assert.Equal(name, host.Server.State.Users[0].Setting.NAME);
     }

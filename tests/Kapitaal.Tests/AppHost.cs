@@ -6,6 +6,7 @@ using MauiHost;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Hosting;
+using Mopups.Pages;
 using Mopups.Services;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -95,11 +96,27 @@ public sealed class AppHost : IAsyncDisposable
     {
         var menu = Get<AppShellViewModel>();
         await DeviceHost.RunAsync(() => menu.OpenPageCommand.ExecuteAsync(menu.MenuItems.Single(m => m.Type == type)));
+        return await ShownAsync<T>();
+    }
+
+    /// <summary>Waits until the page the user sees is a T.</summary>
+    public async Task<T> ShownAsync<T>() where T : Page
+    {
         await WaitUntilAsync(() => CurrentPage is T);
         return (T)CurrentPage;
     }
 
+    /// <summary>Waits until the popup on top is a T.</summary>
+    public async Task<T> PopupAsync<T>() where T : PopupPage
+    {
+        await WaitUntilAsync(() => MopupService.Instance.PopupStack.LastOrDefault() is T);
+        return (T)MopupService.Instance.PopupStack[^1];
+    }
+
     public T Get<T>() => App.Services.GetRequiredService<T>();
+
+    /// <summary>The app's text for the key.</summary>
+    public string Text(string key) => Get<ILocalizer>().Localize(key);
 
     /// <summary>Puts a file on the device for the next picker or camera to hand out.</summary>
     public static void PickNext(string name, byte[] content)

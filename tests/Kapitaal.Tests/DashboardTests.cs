@@ -15,6 +15,7 @@ using Kapitaal.Views.Dashboard;
 using Kapitaal.Views.Dashboard.Tabs_Control;
 using MauiHost;
 using Microsoft.Maui.Controls;
+using Mopups.Pages;
 using Mopups.Services;
 using UXDivers.Grial;
 
@@ -234,10 +235,10 @@ public class DashboardTests
     }
 
     /// <summary>Waits for the popup on top and answers it.</summary>
-    static async Task AnswerAsync<T>(AppHost host, Action<T> answer)
+    static async Task AnswerAsync<T>(AppHost host, Action<T> answer) where T : PopupPage
     {
-        await host.WaitUntilAsync(() => MopupService.Instance.PopupStack.LastOrDefault() is T);
-        DeviceHost.Run(() => answer((T)(object)MopupService.Instance.PopupStack[^1]));
+        var popup = await host.PopupAsync<T>();
+        DeviceHost.Run(() => answer(popup));
         await DeviceHost.IdleAsync();
     }
 

@@ -13,7 +13,6 @@ using Kapitaal.Views.Dashboard.MenuPages;
 using Kapitaal.Views.Popups;
 using MauiHost;
 using Microsoft.Maui.Controls;
-using Mopups.Pages;
 using Mopups.Services;
 using ServerInvoice = BookkeepingServer.Data.INVO;
 
@@ -63,7 +62,7 @@ public class InvoiceTests
         var (_, vm) = await OpenInvoicesAsync(host);
 
         await Exec(vm.ViewPdfCommand, vm.Items.Single(i => i.Id == "72"));
-        var pdf = await ShownAsync<PdfPage>(host);
+        var pdf = await host.ShownAsync<PdfPage>();
         Assert.Equal("%PDF", PdfText(pdf)[..4]);
 
         Tap(pdf.FindByName<View>("downloadButton"));
@@ -82,12 +81,12 @@ public class InvoiceTests
         var (_, vm) = await OpenInvoicesAsync(host);
 
         await Exec(vm.DeleteCommand, vm.Items.Single(i => i.Id == "71"));
-        Assert.Equal("Een ingeboekte factuur kan niet worden verwijderd.", AlertMessage(await PopupAsync<AlertPopup>(host)));
+        Assert.Equal("Een ingeboekte factuur kan niet worden verwijderd.", AlertMessage(await host.PopupAsync<AlertPopup>()));
         await Exec(MopupService.Instance.PopAsync);
 
         await Exec(vm.DeleteCommand, vm.Items.Single(i => i.Id == "72"));
         await AnswerAsync(host, true);
-        Assert.Equal("De factuur is verwijderd.", (await PopupAsync<SuccessPopup>(host)).SuccessMessage);
+        Assert.Equal("De factuur is verwijderd.", (await host.PopupAsync<SuccessPopup>()).SuccessMessage);
         Assert.Equal(new[] { "71" }, vm.Items.Select(i => i.Id));
         lock (host.Server.State)
             Assert.Equal(new[] { "71" }, host.Server.State.Users[0].Invoices.Select(i => i.Id));
@@ -102,7 +101,7 @@ public class InvoiceTests
 
         await Exec(vm.AddToDataCommand, invoice);
         await AnswerAsync(host, true);
-        await PopupAsync<SuccessPopup>(host);
+        await host.PopupAsync<SuccessPopup>();
         Assert.Equal("2", vm.Items.Single(i => i.Id == "72").Status);
         lock (host.Server.State)
         {
@@ -134,16 +133,16 @@ public class InvoiceTests
         await using var host = await AppHost.StartInShellAsync();
         var (_, list) = await OpenInvoicesAsync(host);
         await Exec(list.CreateCommand);
-        var page = await ShownAsync<CreateInvoicePage>(host);
+        var page = await host.ShownAsync<CreateInvoicePage>();
         var vm = (CreateInvoiceViewModel)page.BindingContext;
         await host.WaitUntilAsync(() => vm.InvoiceNumber == "2026003");
 
         await Exec(vm.SaveCommand);
-        Assert.Equal("Kies eerst een relatie.", AlertMessage(await PopupAsync<AlertPopup>(host)));
+        Assert.Equal("Kies eerst een relatie.", AlertMessage(await host.PopupAsync<AlertPopup>()));
         await Exec(MopupService.Instance.PopAsync);
 
         await Exec(vm.AddInvoiceRelationCommand);
-        var relationPage = await ShownAsync<RelationPage>(host);
+        var relationPage = await host.ShownAsync<RelationPage>();
         var relations = (RelationViewModel)relationPage.BindingContext;
         await host.WaitUntilAsync(() => relations.Items.Count == 2);
         // The picker opened again offers the relations the server holds now.
@@ -151,34 +150,34 @@ public class InvoiceTests
         lock (host.Server.State)
             host.Server.State.Users[0].Relations.RemoveAll(r => r.RelationName != "Petra Bakker");
         await Exec(vm.AddInvoiceRelationCommand);
-        relationPage = await ShownAsync<RelationPage>(host);
+        relationPage = await host.ShownAsync<RelationPage>();
         await host.WaitUntilAsync(() => relations.Items.Count == 1);
         Tap(Row(relationPage, relations.Items.Single(r => r.RelationName == "Petra Bakker")));
-        await ShownAsync<CreateInvoicePage>(host);
+        await host.ShownAsync<CreateInvoicePage>();
         Assert.Equal("Petra Bakker", vm.RelationItem.RelationName);
 
         await Exec(vm.SaveCommand);
-        Assert.Equal("Voeg minstens één factuurregel toe.", AlertMessage(await PopupAsync<AlertPopup>(host)));
+        Assert.Equal("Voeg minstens één factuurregel toe.", AlertMessage(await host.PopupAsync<AlertPopup>()));
         await Exec(MopupService.Instance.PopAsync);
 
         await Exec(vm.AddInvoiceLineCommand);
-        var linePage = await ShownAsync<AddLineInvoice>(host);
+        var linePage = await host.ShownAsync<AddLineInvoice>();
         var line = (AddLineInvoiceViewModel)linePage.BindingContext;
         DeviceHost.Run(() => (line.Description, line.Amount, line.Quantity) = ("Advies", "100", "2"));
         Assert.Contains("€ 242.00", Texts(linePage.Content));
         await Exec(line.SaveCommand);
-        await ShownAsync<CreateInvoicePage>(host);
+        await host.ShownAsync<CreateInvoicePage>();
         Assert.Equal((200d, 42d, 242d), (vm.SubTotal, vm.Tax, vm.Total));
         Assert.Contains("€ 242.00", Texts(page.Content));
         await Exec(vm.AddInvoiceLineCommand);
-        line = (AddLineInvoiceViewModel)(await ShownAsync<AddLineInvoice>(host)).BindingContext;
+        line = (AddLineInvoiceViewModel)(await host.ShownAsync<AddLineInvoice>()).BindingContext;
         DeviceHost.Run(() => (line.Description, line.Amount, line.Quantity, line.SelectedTaxOption) = ("Reiskosten", "12.35", "4", line.TaxTypes.Single(t => t.Id == 1)));
         await Exec(line.SaveCommand);
-        await ShownAsync<CreateInvoicePage>(host);
+        await host.ShownAsync<CreateInvoicePage>();
 
         await Exec(vm.SaveCommand);
         await AnswerAsync(host, true);
-        var pdf = await ShownAsync<PdfPage>(host);
+        var pdf = await host.ShownAsync<PdfPage>();
         Assert.Equal("%PDF", PdfText(pdf)[..4]);
         Assert.Equal("2026003", list.Items[0].InvoiceNumber);
         await host.WaitUntilAsync(() => host.Server.State.Users[0].Values["FACT_ID"] == "2026004");
@@ -208,7 +207,7 @@ public class InvoiceTests
         await using var host = await AppHost.StartInShellAsync();
         var (_, list) = await OpenInvoicesAsync(host);
         await Exec(list.EditCommand, list.Items.Single(i => i.Id == "71"));
-        var page = await ShownAsync<CreateInvoicePage>(host);
+        var page = await host.ShownAsync<CreateInvoicePage>();
         var vm = (CreateInvoiceViewModel)page.BindingContext;
         await host.WaitUntilAsync(() => vm.InvoiceNumber == "2026003");
         Assert.Equal("Factuur herhalen", vm.PageTitle);
@@ -235,7 +234,7 @@ public class InvoiceTests
         AssertTotals((subTotal, vat, total), (line.SubTotal, line.Vat, line.Total));
 
         await Exec(line.SaveCommand);
-        await ShownAsync<CreateInvoicePage>(host);
+        await host.ShownAsync<CreateInvoicePage>();
         AssertTotals((subTotal, vat, total), (invoice.SubTotal, invoice.Tax, invoice.Total));
 
         // Repeating the stored invoice reads its lines back with the invoice's incl./excl. flag.
@@ -267,12 +266,12 @@ public class InvoiceTests
         var (invoice, line) = await OpenLineAsync(host);
         DeviceHost.Run(() => (line.Description, line.Amount) = ("Advies", "100"));
         await Exec(line.SaveCommand);
-        await ShownAsync<CreateInvoicePage>(host);
+        await host.ShownAsync<CreateInvoicePage>();
         await Exec(invoice.AddInvoiceLineCommand);
-        line = (AddLineInvoiceViewModel)(await ShownAsync<AddLineInvoice>(host)).BindingContext;
+        line = (AddLineInvoiceViewModel)(await host.ShownAsync<AddLineInvoice>()).BindingContext;
         DeviceHost.Run(() => (line.Description, line.Amount, line.SwitchTax) = ("Reiskosten", "121", false));
         await Exec(line.SaveCommand);
-        await ShownAsync<CreateInvoicePage>(host);
+        await host.ShownAsync<CreateInvoicePage>();
 
         Assert.All(invoice.InvoiceItemsListViewing, l => Assert.False(l.Inc_exc));
         AssertTotals((182.64, 38.36, 221), (invoice.SubTotal, invoice.Tax, invoice.Total));
@@ -282,9 +281,9 @@ public class InvoiceTests
     {
         var (_, list) = await OpenInvoicesAsync(host);
         await Exec(list.CreateCommand);
-        var invoice = (CreateInvoiceViewModel)(await ShownAsync<CreateInvoicePage>(host)).BindingContext;
+        var invoice = (CreateInvoiceViewModel)(await host.ShownAsync<CreateInvoicePage>()).BindingContext;
         await Exec(invoice.AddInvoiceLineCommand);
-        return (invoice, (AddLineInvoiceViewModel)(await ShownAsync<AddLineInvoice>(host)).BindingContext);
+        return (invoice, (AddLineInvoiceViewModel)(await host.ShownAsync<AddLineInvoice>()).BindingContext);
     }
 
     static void AssertTotals((double, double, double) expected, (double, double, double) actual) =>
@@ -306,22 +305,10 @@ public class InvoiceTests
         return row;
     });
 
-    static async Task<T> ShownAsync<T>(AppHost host) where T : Page
-    {
-        await host.WaitUntilAsync(() => host.CurrentPage is T);
-        return (T)host.CurrentPage;
-    }
-
-    static async Task<T> PopupAsync<T>(AppHost host) where T : PopupPage
-    {
-        await host.WaitUntilAsync(() => MopupService.Instance.PopupStack.LastOrDefault() is T);
-        return (T)MopupService.Instance.PopupStack[^1];
-    }
-
     /// <summary>Presses yes or no on the confirmation popup that shows.</summary>
     static async Task AnswerAsync(AppHost host, bool yes)
     {
-        var popup = (ConfirmationPopupViewModel)(await PopupAsync<ConfirmationPopup>(host)).BindingContext;
+        var popup = (ConfirmationPopupViewModel)(await host.PopupAsync<ConfirmationPopup>()).BindingContext;
         await Exec(yes ? popup.YesCommand : popup.NoCommand);
     }
 

@@ -93,8 +93,8 @@ public class ListsTests
         await Run(vm.OpenPdfCommand, pending);
         Assert.Equal("Wil je je kwartaalcijfers bevestigen?", ((ConfirmationPopupViewModel)TopPopup.BindingContext).Message);
         await Answer(yes: true);
-        await host.WaitUntilAsync(() => TopPopup is AlertPopup);
-        Assert.Equal(host.Get<Service.ILocalizer>().Localize("CreateVatSuccessMessage"), Text(TopPopup, "MessageLabel"));
+        await host.PopupAsync<AlertPopup>();
+        Assert.Equal(host.Text("CreateVatSuccessMessage"), Text(TopPopup, "MessageLabel"));
         Assert.Equal("1", vm.Items[0].STATUS);
         var user = host.Server.State.Users[0];
         Assert.Equal(3, user.VatReturns.Count);
@@ -192,7 +192,7 @@ public class ListsTests
         // A notification opened from outside names its Id; the list is loaded already.
         await DeviceHost.RunAsync(() => Shell.Current.GoToAsync(".."));
         await DeviceHost.RunAsync(() => Shell.Current.GoToAsync(nameof(NotificationsPage), new Dictionary<string, object> { ["Id"] = "41" }));
-        await host.WaitUntilAsync(() => TopPopup is AlertPopup);
+        await host.PopupAsync<AlertPopup>();
         Assert.Equal("Welkom bij Kapitaal", Text(TopPopup, "HeaderLabel"));
     }
 

@@ -7,8 +7,6 @@ using Kapitaal.Views.Popups;
 using MauiHost;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
-using Mopups.Pages;
-using Mopups.Services;
 
 namespace Kapitaal.Tests;
 
@@ -39,15 +37,12 @@ public class RelationsTests
         item.Command.Execute(item.CommandParameter);
     });
 
-    static T TopPopup<T>() where T : PopupPage => DeviceHost.Run(() => MopupService.Instance.PopupStack.LastOrDefault() as T);
-
     /// <summary>Presses the button of the alert popup on top and returns its message.</summary>
     static async Task<string> PressAlertAsync(AppHost host)
     {
-        await host.WaitUntilAsync(() => TopPopup<AlertPopup>() != null);
+        var popup = await host.PopupAsync<AlertPopup>();
         var message = DeviceHost.Run(() =>
         {
-            var popup = TopPopup<AlertPopup>();
             var texts = string.Join(" | ", popup.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text));
             ((IButtonController)popup.GetVisualTreeDescendants().OfType<Button>().Single()).SendClicked();
             return texts;
@@ -102,14 +97,14 @@ public class RelationsTests
         Assert.Equal("Leiden", vm.NewRelation.Relation_city);
 
         await DeviceHost.RunAsync(() => vm.SelectCountryCommand.ExecuteAsync(null));
-        await host.WaitUntilAsync(() => TopPopup<CountryListPopup>() != null);
+        await host.PopupAsync<CountryListPopup>();
         var countries = host.Get<CountryListPopupViewModel>();
         // Tapping the marked country again unmarks it; the relation keeps its code.
         await DeviceHost.RunAsync(() => countries.ToggleSelectionCommand.ExecuteAsync(countries.CountryList.Single(c => c.IsSelected && c.Alpha2Code == "NL")));
         Assert.Equal((false, "NL"), (vm.IsCountrySelected, vm.NewRelation.Relation_country));
 
         await DeviceHost.RunAsync(() => vm.SelectCountryCommand.ExecuteAsync(null));
-        await host.WaitUntilAsync(() => TopPopup<CountryListPopup>() != null);
+        await host.PopupAsync<CountryListPopup>();
         DeviceHost.Run(() => { countries.Text = "belg"; countries.SearchCommand.Execute(null); });
         await DeviceHost.RunAsync(() => countries.ToggleSelectionCommand.ExecuteAsync(countries.CountryList.Single()));
         Assert.Equal("Belgium", vm.SelectedCountry.Name);
@@ -159,8 +154,8 @@ public class RelationsTests
         var list = await OpenRelationsAsync(host);
 
         Swipe(host, list, "Petra Bakker", 0);
-        await host.WaitUntilAsync(() => TopPopup<ConfirmationPopup>() != null);
-        await DeviceHost.RunAsync(() => ((ConfirmationPopupViewModel)TopPopup<ConfirmationPopup>().BindingContext).YesCommand.ExecuteAsync(null));
+        var confirm = await host.PopupAsync<ConfirmationPopup>();
+        await DeviceHost.RunAsync(() => ((ConfirmationPopupViewModel)confirm.BindingContext).YesCommand.ExecuteAsync(null));
         Assert.Contains("De relatie is verwijderd.", await PressAlertAsync(host));
 
         Assert.DoesNotContain(Relations(host), r => r.Id == "12");

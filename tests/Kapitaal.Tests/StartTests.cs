@@ -74,7 +74,7 @@ public class StartTests
         await SignInAsync(host, password, agreed);
 
         Assert.IsType<LoginPage>(host.CurrentPage);
-        Assert.Equal(Text(host, message), AlertMessage());
+        Assert.Equal(host.Text(message), AlertMessage());
         Assert.Null(host.Token);
         Assert.Empty(host.Server.State.Tokens);
     }
@@ -136,13 +136,13 @@ public class StartTests
 
         await host.EnterPinAsync("9999");
         Assert.Same(pin, host.CurrentPage);
-        Assert.Equal(Text(host, "InvalidPinCodeString"), PinLabel(pin));
+        Assert.Equal(host.Text("InvalidPinCodeString"), PinLabel(pin));
         Assert.Empty(pin.viewModel.FirstPin);
         Assert.Empty(MopupService.Instance.PopupStack);
 
         await host.EnterPinAsync("9999");
         await host.EnterPinAsync("9999");
-        Assert.Equal(Text(host, "PinCodePageViewModelPleaseResetYourPinCodeString"), AlertMessage());
+        Assert.Equal(host.Text("PinCodePageViewModelPleaseResetYourPinCodeString"), AlertMessage());
         Assert.Same(pin, host.CurrentPage);
     }
 
@@ -158,9 +158,9 @@ public class StartTests
         await SignInAsync(host, AppHost.Password);
         var pin = (PinCode)host.CurrentPage;
         await host.EnterPinAsync("4321");
-        Assert.Equal(Text(host, "VerifyYourPinCodeString"), PinLabel(pin));
+        Assert.Equal(host.Text("VerifyYourPinCodeString"), PinLabel(pin));
         await host.EnterPinAsync("1111");
-        Assert.Equal(Text(host, "PinMismatchString"), PinLabel(pin));
+        Assert.Equal(host.Text("PinMismatchString"), PinLabel(pin));
         await host.EnterPinAsync("4321");
         await host.EnterPinAsync("4321");
 
@@ -237,8 +237,6 @@ public class StartTests
         await DeviceHost.RunAsync(() => vm.LoginCommand.ExecuteAsync(null));
         await DeviceHost.IdleAsync();
     }
-
-    static string Text(AppHost host, string key) => host.Get<ILocalizer>().Localize(key);
 
     static string PinLabel(PinCode pin) => DeviceHost.Run(() => pin.FindByName<Label>("PinsLabel").Text);
 
