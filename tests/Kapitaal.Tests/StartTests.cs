@@ -161,6 +161,8 @@ public class StartTests
         Assert.Equal(host.Text("VerifyYourPinCodeString"), PinLabel(pin));
         await host.EnterPinAsync("1111");
         Assert.Equal(host.Text("PinMismatchString"), PinLabel(pin));
+        // The page starts over after a short pause, as a user's next digits find it.
+        await host.WaitUntilAsync(() => pin.viewModel.VerificationState == PinVerificationState.FirstEntry);
         await host.EnterPinAsync("4321");
         await host.EnterPinAsync("4321");
 
