@@ -74,7 +74,8 @@ namespace Kapitaal
         {
             List<string> backupFiles = GetBackupFiles();
 
-            foreach (string file in backupFiles) if(backupFiles.Count(s => s.Contains(Path.GetFileNameWithoutExtension(file))) > 5) File.Delete(file);
+            foreach (IGrouping<string, string> group in backupFiles.GroupBy(s => { string name = Path.GetFileNameWithoutExtension(s); int dash = name.LastIndexOf('-'); return dash < 0 ? name : name.Substring(0, dash); }))
+                foreach (string file in group.OrderByDescending(s => s).Skip(5)) File.Delete(file);
         }
 
         private List<string> GetBackupFiles()
