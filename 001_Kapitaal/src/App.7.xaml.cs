@@ -45,7 +45,7 @@ public partial class App : Application
 
 		async Task RequestAsync<T>() where T : BasePermission, new()
 		{
-			// If CheckStatusAsync throws, status stays Denied, so the Denied branch returns
+			// If CheckStatusAsync throws, status stays Denied, so on iOS the Denied branch returns
 			// without showing any prompt.
 			PermissionStatus status = PermissionStatus.Denied;
 
@@ -61,7 +61,7 @@ public partial class App : Application
 			{
 				if (status is PermissionStatus.Granted)
 					return;
-				else if (status is PermissionStatus.Denied)
+				else if (status is PermissionStatus.Denied && DeviceInfo.Current.Platform == DevicePlatform.iOS)
 				{
 					// On iOS once a permission has been denied it may not be requested again from the application
 					status = await new T().CheckStatusAsync();
