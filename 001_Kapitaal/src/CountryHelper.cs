@@ -46,7 +46,7 @@ public static class CountryHelper
         countries.Add(new CountryListModel { Id = 26, Alpha3Code = "SVN", Name = "Slovenia", Alpha2Code = "SI", IsActive = true });
         countries.Add(new CountryListModel { Id = 27, Alpha3Code = "ESP", Name = "Spain", Alpha2Code = "ES", IsActive = true });
         countries.Add(new CountryListModel { Id = 28, Alpha3Code = "SWE", Name = "Sweden", Alpha2Code = "SE", IsActive = true });
-        countries.Add(new CountryListModel { Id = 29, Alpha3Code = "ENG", Name = "United Kingdom", Alpha2Code = "GB", IsActive = true });
+        countries.Add(new CountryListModel { Id = 29, Alpha3Code = "GBR", Name = "United Kingdom", Alpha2Code = "GB", IsActive = true });
         // Ids 72 and 185 are added here, out of numeric order, so these two entries come straight
         // after Id 29 in the list. A caller that binds the list as it stands will show them in
         // this position. Sorting by Id or Name moves them back into sequence.
