@@ -36,7 +36,8 @@ namespace Kapitaal.Extensions
             var projection = new string[]
             {
                           MediaStore.IMediaColumns.DisplayName,
-                          MediaStore.MediaColumns.RelativePath
+                          MediaStore.MediaColumns.RelativePath,
+                          MediaStore.Downloads.InterfaceConsts.Id
             };
 
             // No selection is passed, so every row is scanned; a null resolver or cursor gives
