@@ -71,8 +71,8 @@ namespace Kapitaal.Helpers.Maping
                 // turns the id into 9, 21 or 0.
                 int gbid = int.TryParse(item.Vat, out whatver2) ? whatver2 : 0;
                 int vat_percent__as_val = Converters.TaxHelper.TaxPercent_Val_from_id(gbid);
-                // An unparsable quantity falls back to 1, but a parsed 0 makes the AMEXC division
-                // below throw DivideByZeroException.
+                // An unparsable quantity falls back to 1, and a parsed 0 gives an AMEXC of 0
+                // below.
                 decimal quintity = decimal.TryParse(item.Quantity, out whatver1) ? whatver1 : 1;
 
                 // cost1 is the gross line total, cost2 the net and cost3 the VAT. With
@@ -115,7 +115,7 @@ namespace Kapitaal.Helpers.Maping
                     BTW = cost3,
                     QUINT = quintity,
                     DATE_USER = item.Date,
-                    AMEXC = cost2 / quintity,
+                    AMEXC = quintity != 0 ? cost2 / quintity : 0,
                     IN_DEF_AC = 360,
                     OUT_DEF_AC = 5101,
                     TYPE = 1,
