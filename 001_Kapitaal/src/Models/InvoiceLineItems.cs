@@ -87,9 +87,9 @@ namespace Kapitaal.Models
                 inc_exc = i.isPriceInclusiveOfTax;
 
 
-                // When isPriceInclusiveOfTax is false, Total is Price times Quantity and the tax
+                // When isPriceInclusiveOfTax is true, Total is Price times Quantity and the tax
                 // is taken out of it. With Price 10 and Quantity 3, Total is 30.
-                if (!i.isPriceInclusiveOfTax)
+                if (i.isPriceInclusiveOfTax)
                 {
 
                     // Replaces the Total read from the item above.
@@ -102,7 +102,7 @@ namespace Kapitaal.Models
                 else
                 {
 
-                    // When isPriceInclusiveOfTax is true, tax is added on top of Price times
+                    // When isPriceInclusiveOfTax is false, tax is added on top of Price times
                     // Quantity instead.
                     Subtotal = Price * Quantity;
                     Tax_val = MathHelper.PercentageFrom(Subtotal, Tax_per);
