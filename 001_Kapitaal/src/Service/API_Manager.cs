@@ -1009,7 +1009,7 @@ public class API_Manager
 
         if (response.StatusCode == System.Net.HttpStatusCode.OK)
             return JsonConvert.DeserializeObject<INPUT>(
-                response.Content.ReadAsStringAsync().Result.Replace("\"", ""), JSONSetting);
+                response.Content.ReadAsStringAsync().Result, JSONSetting);
 
         return null;
     }
@@ -1215,9 +1215,9 @@ public class API_Manager
         {
             var res = response.Content.ReadAsStringAsync().Result;
 
-            // This takes the first element, so the reply must be a non-empty list. An empty list
-            // throws ArgumentOutOfRangeException and a JSON null throws NullReferenceException.
-            RESULT = JsonConvert.DeserializeObject<List<MailBox>>(res, JSONSetting)[0];
+            // This takes the first element. An empty list or a JSON null leaves the empty MailBox.
+            var list = JsonConvert.DeserializeObject<List<MailBox>>(res, JSONSetting);
+            if (list != null && list.Count > 0) RESULT = list[0];
         }
 
         return RESULT;
