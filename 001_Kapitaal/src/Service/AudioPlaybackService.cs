@@ -20,17 +20,15 @@ namespace Kapitaal.Service
         {
             try
             {
-                using (var audioStream = new MemoryStream(audioBytes))
-                {
-                    audioStream.Position = 0; // Reset stream position
-                    // The player is created inside the using block, so the MemoryStream is
-                    // disposed once this block ends even though playback may still be running.
-                    _audioPlayer = _audioManager.CreatePlayer(audioStream);
+                var audioStream = new MemoryStream(audioBytes);
+                audioStream.Position = 0; // Reset stream position
+                // The MemoryStream is not disposed here, so it stays readable
+                // while playback may still be running.
+                _audioPlayer = _audioManager.CreatePlayer(audioStream);
 
-                    if (_audioPlayer != null)
-                    {
-                        _audioPlayer.Play(); // Play audio
-                    }
+                if (_audioPlayer != null)
+                {
+                    _audioPlayer.Play(); // Play audio
                 }
             }
             catch (Exception ex)
