@@ -154,6 +154,8 @@ public static partial class GetService
         };
 
         var response = await MakeRequest(path, verb, accept, body, parameters);
+        if (response.StartsWith("Status code niet ok: "))
+            return null;
         return JsonSerializer.Deserialize<ResponseShareholderInformation>(response);
     }
 }
