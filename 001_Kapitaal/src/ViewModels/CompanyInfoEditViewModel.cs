@@ -124,6 +124,7 @@ namespace Kapitaal.ViewModels
                 }
                 catch (Exception ex)
                 {
+                    await DialogService.AlertAsync(isClose => { }, Localizer.Localize("StringError"), Localizer.Localize("CompanyUpdateErrorSuccessMessage"), "", "");
 
                 }
             });
