@@ -49,7 +49,7 @@ public static class Books
         var pct = VatPct(item.Vat);
         var qty = string.IsNullOrWhiteSpace(item.Quantity) ? 1 : Num(item.Quantity);
         var amount = Num(item.Price) * qty;
-        if (invoice.IsEntriesIncludeTax)
+        if (!invoice.IsEntriesIncludeTax)
             return (amount, amount * pct / 100, amount + amount * pct / 100, pct);
         var vat = amount * pct / (100 + pct);
         return (amount - vat, vat, amount, pct);

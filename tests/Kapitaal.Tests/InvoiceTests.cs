@@ -239,7 +239,7 @@ public class InvoiceTests
 
         // Repeating the stored invoice reads its lines back with the invoice's incl./excl. flag.
         var stored = Maping.ToInvoItem(invoice.InvoiceItemsListViewing.Single());
-        stored.isPriceInclusiveOfTax = vatOnTop;
+        stored.isPriceInclusiveOfTax = !vatOnTop;
         var repeated = new InvoiceLineItems(stored);
         AssertTotals((subTotal, vat, total), (repeated.Subtotal, repeated.Tax_val, repeated.Total));
     }
@@ -273,7 +273,7 @@ public class InvoiceTests
         await Exec(line.SaveCommand);
         await host.ShownAsync<CreateInvoicePage>();
 
-        Assert.All(invoice.InvoiceItemsListViewing, l => Assert.False(l.Inc_exc));
+        Assert.All(invoice.InvoiceItemsListViewing, l => Assert.True(l.Inc_exc));
         AssertTotals((182.64, 38.36, 221), (invoice.SubTotal, invoice.Tax, invoice.Total));
     }
 

@@ -18,7 +18,7 @@ public partial class AddLineInvoiceViewModel : BaseViewModel
     [ObservableProperty] string description;
     [ObservableProperty] string amount;
     [ObservableProperty] string quantity;
-    // On: the amount is without VAT and the VAT comes on top (the line's Inc_exc).
+    // On: the amount is without VAT and the VAT comes on top (the line's Inc_exc off).
     [ObservableProperty] bool switchTax;
     [ObservableProperty] string tax;
     [ObservableProperty] InvoiceLineItems.TaxOptionList selectedTaxOption;
@@ -67,7 +67,7 @@ public partial class AddLineInvoiceViewModel : BaseViewModel
             Amount = line.Price.ToString();
             Quantity = line.Quantity.ToString();
             SelectedTaxOption = TaxTypes.FirstOrDefault(t => t.Id == line.Tax_per_id) ?? SelectedTaxOption;
-            SwitchTax = line.Inc_exc;
+            SwitchTax = !line.Inc_exc;
         }
     }
 
@@ -132,7 +132,7 @@ public partial class AddLineInvoiceViewModel : BaseViewModel
             Quantity = Number(Quantity, 1),
             Tax_per_id = taxId,
             Tax_per = TaxHelper.TaxPercent_Val_from_id(taxId),
-            Inc_exc = SwitchTax
+            Inc_exc = !SwitchTax
         }));
         await Shell.Current.GoToAsync("..");
     }

@@ -168,10 +168,10 @@ namespace Kapitaal.ViewModels.Dashboard.Menus
         {
             int per_val = TaxHelper.TaxPercent_Val_from_id(item_c.Tax_per);
 
-            // With Inc_exc false, Price × Quantity is taken as the line total and the tax is split
-            // out of it; with Inc_exc true, it is the subtotal and the tax is added on top. For
+            // With Inc_exc true, Price × Quantity is taken as the line total and the tax is split
+            // out of it; with Inc_exc false, it is the subtotal and the tax is added on top. For
             // example, 10 × 3 makes 30 the Total in the first case and the Subtotal in the second.
-            if (!item_c.Inc_exc) // Is Not Include
+            if (item_c.Inc_exc) // Is Include
             {
                 item_c.Total = item_c.Price * item_c.Quantity;
                 item_c.Tax_val = MathHelper.PercentageRemainFrom(item_c.Total, per_val);
