@@ -143,7 +143,8 @@ public class StartTests
         await host.EnterPinAsync("9999");
         await host.EnterPinAsync("9999");
         Assert.Equal(host.Text("PinCodePageViewModelPleaseResetYourPinCodeString"), AlertMessage());
-        Assert.Same(pin, host.CurrentPage);
+        Assert.IsType<LoginPage>(host.CurrentPage);
+        Assert.Null(host.Token);
     }
 
     [Fact]
