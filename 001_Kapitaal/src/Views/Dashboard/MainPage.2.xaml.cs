@@ -39,7 +39,7 @@ namespace Kapitaal.Views.Dashboard
             if (apphnadler.AnimationError)
             {
                 await Task.Delay(1000);
-                if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+                if (PopupNavigation.Instance.PopupStack.Count > 0)
                 {
                     return;
                 }
@@ -47,7 +47,7 @@ namespace Kapitaal.Views.Dashboard
             }
             else
             {
-                if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+                if (PopupNavigation.Instance.PopupStack.Count > 0)
                 {
                     return;
                 }
@@ -58,7 +58,7 @@ namespace Kapitaal.Views.Dashboard
         private async void AppEv_UserAppTyped(object sender, EventArgs e)
         {
             await Task.Delay(1000);
-            if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 return;
             }
@@ -69,7 +69,7 @@ namespace Kapitaal.Views.Dashboard
         private async void AppEv_UserStopTyping(object sender, EventArgs e)
         {
             await Task.Delay(1000);
-            if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 return;
             }
@@ -80,7 +80,7 @@ namespace Kapitaal.Views.Dashboard
         private async void AppEv_ApplicationResume(object sender, EventArgs e)
         {
             await Task.Delay(1000);
-            if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 return;
             }
@@ -91,7 +91,7 @@ namespace Kapitaal.Views.Dashboard
         private async void AppEv_UserStopScroll(object sender, EventArgs e)
         {
             await Task.Delay(1000);
-            if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 return;
             }
@@ -102,7 +102,7 @@ namespace Kapitaal.Views.Dashboard
         private async void AppEv_UserScrolling(object sender, EventArgs e)
         {
             await Task.Delay(1000);
-            if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 return;
             }
@@ -113,7 +113,7 @@ namespace Kapitaal.Views.Dashboard
         private async void AppEv_UserEnterApp(object sender, EventArgs e)
         {
             await Task.Delay(1000);
-            if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 return;
             }
@@ -124,7 +124,7 @@ namespace Kapitaal.Views.Dashboard
         private async void AppEv_UserLeaveApp(object sender, EventArgs e)
         {
             await Task.Delay(1000);
-            if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 return;
             }
@@ -135,7 +135,7 @@ namespace Kapitaal.Views.Dashboard
         private async void AppEv_DoubleTap(object sender, EventArgs e)
         {
             await Task.Delay(1000);
-            if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 return;
             }
@@ -146,7 +146,7 @@ namespace Kapitaal.Views.Dashboard
         private async void AppEv_LongTap(object sender, EventArgs e)
         {
             await Task.Delay(1000);
-            if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 return;
             }
@@ -157,7 +157,7 @@ namespace Kapitaal.Views.Dashboard
         private async void UserEventTapGestureRecognizer_Tapped(object sender, TappedEventArgs e)
         {
             await Task.Delay(1000);
-            if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 return;
             }
@@ -168,7 +168,7 @@ namespace Kapitaal.Views.Dashboard
         private async void AboutTapGestureRecognizer_Tapped(object sender, TappedEventArgs e)
         {
             await Task.Delay(1000);
-            if (!(PopupNavigation.Instance.PopupStack.Count > 0))
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 return;
             }
