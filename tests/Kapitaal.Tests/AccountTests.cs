@@ -14,7 +14,7 @@ using Microsoft.Maui.Controls;
 
 namespace Kapitaal.Tests;
 
-/// <summary>Settings, account, password and company info (A1-A4).</summary>
+/// <summary>Settings, account, password and company info.</summary>
 public class AccountTests
 {
     static async Task<AppHost> StartAsync()

@@ -18,7 +18,7 @@ using ServerInvoice = BookkeepingServer.Data.INVO;
 
 namespace Kapitaal.Tests;
 
-/// <summary>Invoices (I1–I5): the list, its PDF, delete, booking, and creating or repeating an invoice.</summary>
+/// <summary>Invoices: the list, its PDF, delete, booking, and creating or repeating an invoice.</summary>
 public class InvoiceTests
 {
     // Seed: 71 (2026001, booked, 5 x 100 + 21% = 605), 72 (2026002, open, 150 + 21% and 2 x 25 + 9% = 236).

@@ -12,7 +12,7 @@ using Mopups.Services;
 
 namespace Kapitaal.Tests;
 
-/// <summary>The lists the menu opens: bank, VAT, subscriptions, notifications, link library (L1–L5).</summary>
+/// <summary>The lists the menu opens: bank, VAT, subscriptions, notifications, link library.</summary>
 public class ListsTests
 {
     static PopupPage TopPopup => DeviceHost.Run(() => MopupService.Instance.PopupStack.LastOrDefault());
