@@ -278,12 +278,12 @@ public class API_Manager
         return RESULT;
     }
 
-    public async Task<bool> DELETE_MAIN_INPUT(MAIN_INPUT INPPTT)
+    public async Task<bool> DELETE_MAIN_INPUT(MAIN_INPUT input)
     {
         var RESS = false;
 
         var url = "/API/DELETE_M_INPUT";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -316,12 +316,12 @@ public class API_Manager
         return null;
     }
 
-    public async Task<bool> SEND_SETING(SETING INPPTT)
+    public async Task<bool> SEND_SETING(SETING input)
     {
         var RESS = false;
 
         var url = "/API/POST_SETING";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -353,12 +353,12 @@ public class API_Manager
     
     
     
-    public async Task<bool> SEND_NOTIF(Notif INPPTT)
+    public async Task<bool> SEND_NOTIF(Notif input)
     {
         var RESS = false;
 
         var url = "/API/POST_NOTIF";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -371,12 +371,12 @@ public class API_Manager
         return RESS;
     }
     
-    public async Task<bool> UPDATE_NOTIF(Notif INPPTT)
+    public async Task<bool> UPDATE_NOTIF(Notif input)
     {
         var RESS = false;
 
         var url = "/API/EDIT_NOTIF";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -388,12 +388,12 @@ public class API_Manager
 
         return RESS;
     }
-    public async Task<bool> DELETE_NOTIF(Notif INPPTT)
+    public async Task<bool> DELETE_NOTIF(Notif input)
     {
         var RESS = false;
 
         var url = "/API/DELETE_NOTIF";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -443,12 +443,12 @@ public class API_Manager
         return RESS;
     }
 
-    public async Task<bool> SEND_ANGV(ANG_ITEM INPPTT)
+    public async Task<bool> SEND_ANGV(ANG_ITEM input)
     {
         var RESS = false;
 
         var url = "/API/POST_ANGV";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -461,12 +461,12 @@ public class API_Manager
         return RESS;
     }
 
-    public async Task<bool> UPDATE_ANGV(ANG_ITEM INPPTT)
+    public async Task<bool> UPDATE_ANGV(ANG_ITEM input)
     {
         var RESS = false;
 
         var url = "/API/EDIT_ANGV";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         string reslt;
@@ -479,12 +479,12 @@ public class API_Manager
         return RESS;
     }
 
-    public async Task<bool> DELETE_ANGV(ANG_ITEM INPPTT)
+    public async Task<bool> DELETE_ANGV(ANG_ITEM input)
     {
         var RESS = false;
 
         var url = "/API/DELETE_ANGV";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -498,12 +498,12 @@ public class API_Manager
     }
 
     //Payment
-    public async Task<bool> SEND_Payment(PAY INPPTT)
+    public async Task<bool> SEND_Payment(PAY input)
     {
         var RESS = false;
 
         var url = "/API/POST_PAY";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -550,12 +550,12 @@ public class API_Manager
         }
         return RESULT;
     }
-    public async Task<bool> ReCreate_Incasso(PAY INPPTT)
+    public async Task<bool> ReCreate_Incasso(PAY input)
     {
         var RESS = false;
 
         var url = "/API/RECREATE_INCASSO";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -568,10 +568,10 @@ public class API_Manager
         return RESS;
     }
 
-    public async Task<bool> DELETE_Payment(PAY INPPTT)
+    public async Task<bool> DELETE_Payment(PAY input)
     {
         var url = "/API/DELETE_PAY";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         // Any 2xx status counts as deleted, and the body is not inspected.
@@ -612,10 +612,10 @@ public class API_Manager
         }
         return RESULT;
     }
-    public async Task<PONTO> FIRST_LOGIN_PONTO(PONTO INPPTT)
+    public async Task<PONTO> FIRST_LOGIN_PONTO(PONTO input)
     {
         var url = "/API/FIRST_LOGIN_PONTO";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         if (response.StatusCode == System.Net.HttpStatusCode.OK)
@@ -626,16 +626,16 @@ public class API_Manager
 
         // On failure the caller's own object comes back unchanged. A non-null result therefore
         // does not prove the server accepted the login.
-        return INPPTT;
+        return input;
     }
 
-    public async Task<bool> DELETE_PONTO(PONTO INPPTT)
+    public async Task<bool> DELETE_PONTO(PONTO input)
     {
         var RESS = false;
 
 
         var url = "/API/DELETE_PONTO";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -669,12 +669,12 @@ public class API_Manager
 
         return Result;
     }
-    public async Task<bool> SEND_BKTRAN(BKTRAN INPPTT)
+    public async Task<bool> SEND_BKTRAN(BKTRAN input)
     {
         var RESS = false;
 
         var url = "/API/POST_BKTRAN";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -687,13 +687,13 @@ public class API_Manager
         return RESS;
     }
 
-    public async Task<bool> EDIT_BKTRAN(BKTRAN INPPTT)
+    public async Task<bool> EDIT_BKTRAN(BKTRAN input)
     {
         var RESS = false;
 
       
         var url = "/API/EDIT_BKTRAN";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -723,13 +723,13 @@ public class API_Manager
         return RESULT;
     }
 
-    public async Task<bool> DELETE_BKTRAN(BKTRAN INPPTT)
+    public async Task<bool> DELETE_BKTRAN(BKTRAN input)
     {
         var RESS = false;
 
 
         var url = "/API/DELETE_BKTRAN";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         var reslt = "";
@@ -904,12 +904,12 @@ public class API_Manager
         return RESULT;
     }
 
-    public async Task<INPUT> POST_LOGO(INPUT INPPTT)
+    public async Task<INPUT> POST_LOGO(INPUT input)
     {
         var RESULT = new INPUT();
 
         var url = "/API/POST_LOGO";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         if (response.StatusCode == System.Net.HttpStatusCode.OK)
@@ -921,12 +921,12 @@ public class API_Manager
         return RESULT;
     }
 
-    public async Task<bool> DELETE_LOGO(INPUT INPPTT)
+    public async Task<bool> DELETE_LOGO(INPUT input)
     {
         var RESULT = false;
 
         var url = "/API/DEL_LOGO";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         if (response.StatusCode == System.Net.HttpStatusCode.OK)
@@ -995,16 +995,16 @@ public class API_Manager
     }
 
     //OCR
-    public async Task<INPUT> SEND_OCR(INPUT INPPTT)
+    public async Task<INPUT> SEND_OCR(INPUT input)
     {
         DateUt.GOOD_DATE_CONFIG();
 
-        var newin = INPPTT;
+        var newin = input;
         var UID = await GET_UID();
         newin.UID = UID;
 
         var url = "/API/OCR";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         if (response.StatusCode == System.Net.HttpStatusCode.OK)
@@ -1022,10 +1022,10 @@ public class API_Manager
         // The list is stored as one compressed JSON string in column VAST of SETING, in the row
         // whose ID equals the UID. Success is judged by "TRUE" appearing anywhere in the reply, in
         // any case. The empty string that post_VAL returns on a non-OK status gives false.
-        string ZIPPP = StringZip.Compress( JsonConvert.SerializeObject(DATA));
+        string zipped = StringZip.Compress( JsonConvert.SerializeObject(DATA));
         var REQ = new REQ();
         REQ.UID = UID;
-        REQ.NEW_VAL = ZIPPP;
+        REQ.NEW_VAL = zipped;
         REQ.COLOM = "VAST";
         REQ.TABLE = "SETING";
         REQ.WHERE = "ID";
@@ -1071,10 +1071,10 @@ public class API_Manager
     {
         var RESULT = false;
         
-        string ZIPPP = StringZip.Compress( JsonConvert.SerializeObject(DATA));
+        string zipped = StringZip.Compress( JsonConvert.SerializeObject(DATA));
         var REQ = new REQ();
         REQ.UID = UID;
-        REQ.NEW_VAL = ZIPPP;
+        REQ.NEW_VAL = zipped;
         REQ.COLOM = "PAYMENT";
         REQ.TABLE = "SETING";
         REQ.WHERE = "ID";
@@ -1132,10 +1132,10 @@ public class API_Manager
     {
         var RESULT = false;
         
-        string ZIPPP = StringZip.Compress( JsonConvert.SerializeObject(DATA));
+        string zipped = StringZip.Compress( JsonConvert.SerializeObject(DATA));
         var REQ = new REQ();
         REQ.UID = UID;
-        REQ.NEW_VAL = ZIPPP;
+        REQ.NEW_VAL = zipped;
         REQ.COLOM = "USNOTE";
         REQ.TABLE = "SETING";
         REQ.WHERE = "ID";
@@ -1185,12 +1185,12 @@ public class API_Manager
     }
 
     //HELP
-    public async Task<bool> Create_MailBox(MailBox INPPTT)
+    public async Task<bool> Create_MailBox(MailBox input)
     {
         var RESS = false;
 
         var url = "/API/POST_MAILBOX";
-        var content = new StringContent(JsonConvert.SerializeObject(INPPTT), Encoding.UTF8, "application/json");
+        var content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
         var response = await Client.PostAsync(url, content);
 
         if (response.StatusCode == System.Net.HttpStatusCode.OK)

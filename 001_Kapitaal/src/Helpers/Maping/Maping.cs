@@ -63,24 +63,24 @@ namespace Kapitaal.Helpers.Maping
                 decimal cost1;
                 decimal cost2 = 0;
                 decimal cost3 = 0;
-                decimal whatver1;
-                int whatver2;
+                decimal parsedNumber;
+                int parsedId;
 
 
                 // Vat holds a tax id, and an unparsable one becomes 0. TaxPercent_Val_from_id
                 // turns the id into 9, 21 or 0.
-                int gbid = int.TryParse(item.Vat, out whatver2) ? whatver2 : 0;
+                int gbid = int.TryParse(item.Vat, out parsedId) ? parsedId : 0;
                 int vat_percent__as_val = Converters.TaxHelper.TaxPercent_Val_from_id(gbid);
                 // An unparsable quantity falls back to 1, and a parsed 0 gives an AMEXC of 0
                 // below.
-                decimal quintity = decimal.TryParse(item.Quantity, out whatver1) ? whatver1 : 1;
+                decimal quintity = decimal.TryParse(item.Quantity, out parsedNumber) ? parsedNumber : 1;
 
                 // cost1 is the gross line total, cost2 the net and cost3 the VAT. With
                 // VAT-inclusive prices the VAT is the difference: 121.00 gross with 100.00 net
                 // leaves 21.00.
                 if (invoice.IsEntriesIncludeTax)
                 {
-                    cost1 = decimal.TryParse(item.Price, out whatver1) ? whatver1 : 0;
+                    cost1 = decimal.TryParse(item.Price, out parsedNumber) ? parsedNumber : 0;
                     cost1 *= quintity;
                     cost2 = Kapitaal.Helper.MATH.PercentageRemainFrom(cost1, vat_percent__as_val);
                     // VAT is taken from the unrounded values, so each figure is rounded only once.
@@ -92,7 +92,7 @@ namespace Kapitaal.Helpers.Maping
                 {
                     // Here the price is net: 10.00 × 3 = 30.00, and if the VAT helper gives 6.30
                     // the gross is 36.30.
-                    cost2 = decimal.TryParse(item.Price, out whatver1) ? whatver1 : 0;
+                    cost2 = decimal.TryParse(item.Price, out parsedNumber) ? parsedNumber : 0;
                     cost2 *= quintity;
                     cost3 = Kapitaal.Helper.MATH.PercentageFrom(cost2, vat_percent__as_val);
                     cost1 = Math.Round(cost3 + cost2, 2);
@@ -111,7 +111,7 @@ namespace Kapitaal.Helpers.Maping
                     UID = invoice.UserId,
                     TEXT = item.Description,
                     AMINC = cost1,
-                    PRES_BTW = int.TryParse(item.Vat, out whatver2) ? whatver2 : 0,
+                    PRES_BTW = int.TryParse(item.Vat, out parsedId) ? parsedId : 0,
                     BTW = cost3,
                     QUINT = quintity,
                     DATE_USER = item.Date,
