@@ -73,7 +73,7 @@ namespace Kapitaal.Helpers.Maping
                 int vat_percent__as_val = Converters.TaxHelper.TaxPercent_Val_from_id(gbid);
                 // An unparsable quantity falls back to 1, and a parsed 0 gives an AMEXC of 0
                 // below.
-                decimal quintity = decimal.TryParse(item.Quantity, out parsedNumber) ? parsedNumber : 1;
+                decimal quantity = decimal.TryParse(item.Quantity, out parsedNumber) ? parsedNumber : 1;
 
                 // cost1 is the gross line total, cost2 the net and cost3 the VAT. With
                 // VAT-inclusive prices the VAT is the difference: 121.00 gross with 100.00 net
@@ -81,7 +81,7 @@ namespace Kapitaal.Helpers.Maping
                 if (invoice.IsEntriesIncludeTax)
                 {
                     cost1 = decimal.TryParse(item.Price, out parsedNumber) ? parsedNumber : 0;
-                    cost1 *= quintity;
+                    cost1 *= quantity;
                     cost2 = Kapitaal.Helper.MATH.PercentageRemainFrom(cost1, vat_percent__as_val);
                     // VAT is taken from the unrounded values, so each figure is rounded only once.
                     cost3 = Math.Round(cost1 - cost2, 2);
@@ -93,7 +93,7 @@ namespace Kapitaal.Helpers.Maping
                     // Here the price is net: 10.00 × 3 = 30.00, and if the VAT helper gives 6.30
                     // the gross is 36.30.
                     cost2 = decimal.TryParse(item.Price, out parsedNumber) ? parsedNumber : 0;
-                    cost2 *= quintity;
+                    cost2 *= quantity;
                     cost3 = Kapitaal.Helper.MATH.PercentageFrom(cost2, vat_percent__as_val);
                     cost1 = Math.Round(cost3 + cost2, 2);
                     cost2 = Math.Round(cost2, 2);
@@ -113,9 +113,9 @@ namespace Kapitaal.Helpers.Maping
                     AMINC = cost1,
                     PRES_BTW = int.TryParse(item.Vat, out parsedId) ? parsedId : 0,
                     BTW = cost3,
-                    QUINT = quintity,
+                    QUINT = quantity,
                     DATE_USER = item.Date,
-                    AMEXC = quintity != 0 ? cost2 / quintity : 0,
+                    AMEXC = quantity != 0 ? cost2 / quantity : 0,
                     IN_DEF_AC = 360,
                     OUT_DEF_AC = 5101,
                     TYPE = 1,
@@ -167,7 +167,7 @@ namespace Kapitaal.Helpers.Maping
                     AMINC = decimal.TryParse(item.Price, out var price) ? price : decimal.Zero,
                     PRES_BTW = int.TryParse(item.Vat, out int tax) ? tax : 0,
                     BTW = (decimal)item.Vat_VAL,
-                    QUINT = decimal.TryParse(item.Quantity, out var qunit) ? qunit : decimal.One,
+                    QUINT = decimal.TryParse(item.Quantity, out var quantity) ? quantity : decimal.One,
                     DATE_USER = item.Date,
                     MAIN_ID = result.ID,
                     AMEXC = decimal.TryParse(item.Total, out var total) ? total : decimal.Zero,
