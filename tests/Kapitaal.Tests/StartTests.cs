@@ -129,7 +129,7 @@ public class StartTests
     }
 
     [Fact]
-    public async Task WrongPinAtStartIsRefusedAndThreeWrongGiveTheAlert()
+    public async Task WrongPinAtStartIsRefusedAndThreeWrongSignOutWithTheAlert()
     {
         await using var host = await AppHost.StartAsync(signedIn: true);
         var pin = (PinCode)host.CurrentPage;
