@@ -174,8 +174,9 @@ public partial class PinCodeViewModel : BaseViewModel
             }, Localizer.Localize("PinCodePageViewModelTooManyIncorrectString"), Localizer.Localize("PinCodePageViewModelPleaseResetYourPinCodeString"), "", "");
 
             IncorrectAttempts = 0;
-            // A stored PIN is signed out after three wrong entries; a new PIN being set is not.
-            if (!string.IsNullOrEmpty(StorageService.GetValue("Pin", defaultValue: "")))
+            // A page checking a stored PIN (the one that offers its reset) signs out after three
+            // wrong entries; a page setting a new PIN does not.
+            if (IsResetPinButtonVisible)
                 await ForgetPinCode();
         }
     }
