@@ -92,10 +92,15 @@ public class DashboardTests
     public async Task AddRevenueTakesThePreviewedDocumentCashAmountAndVatAndSavesIt()
     {
         await using var host = await AppHost.StartInShellAsync();
-        var vm = await OpenAddPageAsync(host, expense: false, closePicker: false);
+        var vm = await OpenAddPageAsync(host, expense: false);
         var today = DateTime.Today;
         var quarter = new DateTime(today.Year, (today.Month - 1) / 3 * 3 + 1, 1);
         Assert.Equal((quarter, quarter.AddMonths(3).AddDays(-1)), (vm.MinimumDate, vm.MaximumDate));
+
+        // A PDF taken first is replaced: the document area opens the sheet again.
+        DeviceHost.Run(() => vm.ApplyQueryAttributes(Handed()));
+        DeviceHost.Run(() => vm.ViewActionImage.Execute(null));
+        await host.WaitUntilAsync(() => host.CurrentPage is ActionsPage);
 
         // The sheet's gallery hands over a photo; Retake on the preview opens the gallery again, then OK.
         var actions = host.Get<ActionsPageViewModel>();
@@ -104,7 +109,7 @@ public class DashboardTests
         await host.WaitUntilAsync(() => host.CurrentPage is PdfPage);
         var preview = host.CurrentPage;
         Assert.Equal((true, false), DeviceHost.Run(() => (preview.FindByName<View>("OkRetakeRegion").IsVisible, preview.FindByName<View>("BackDownloadRegion").IsVisible)));
-        AppHost.PickNext("bon.jpg", Receipt);
+        AppHost.PickNext("bon.jpg", Photo);
         Click(preview, "OnRetakeButtonClicked");
         await host.WaitUntilAsync(() => host.CurrentPage is PdfPage && host.CurrentPage != preview);
         Click(host.CurrentPage, "OnOkButtonClicked");
@@ -113,7 +118,7 @@ public class DashboardTests
 
         await PayWithAsync(host, vm, 2);
         Assert.True(vm.AreDiscountFieldsVisible);
-        DeviceHost.Run(() => vm.Amount = "121");
+        DeviceHost.Run(() => (vm.Amount, vm.DateOfCreation) = ("121", quarter));
         var save = DeviceHost.RunAsync(() => vm.SaveCommand.ExecuteAsync(null));
         await host.WaitUntilAsync(() => MopupService.Instance.PopupStack.Any(p => p is SuccessPopup));
         await save;
@@ -122,7 +127,8 @@ public class DashboardTests
         var saved = host.Server.State.Users[0].Bookings[^1];
         Assert.Equal(("1", 121m, 21m, 100m, 0), (saved.TYPE, saved.SUM_INC, saved.SUM_TAX_21, saved.SUM_EXC, saved.OCR));
         Assert.Equal((410, 5101), (saved.LIST_INPUT[0].IN_DEF_AC, saved.LIST_INPUT[0].OUT_DEF_AC));
-        Assert.Equal(Receipt, host.Server.State.Users[0].Files["OUT/" + saved.FILE_NA]);
+        Assert.Equal(quarter.ToString("dd-MM-yyyy") + " 00:00", saved.INP_DATE); // the picker's day, at midnight
+        Assert.Equal(Photo, host.Server.State.Users[0].Files["OUT/" + saved.FILE_NA]);
         Assert.False(host.Get<ExpensePageViewModel>().IsLoaded);
         var dash = host.Get<MainDashBoardPageViewModel>();
         var sell = Books.Dash(host.Server.State.Users[0], today.Year).Total_Sell;
@@ -207,11 +213,13 @@ public class DashboardTests
 
     static readonly byte[] Receipt = "%PDF-1.4 bon"u8.ToArray();
 
+    static readonly byte[] Photo = [0xFF, 0xD8, 0xFF, 0xE0];
+
     /// <summary>
     /// Opens add revenue or add expense from the dashboard's send menu, keeps this quarter when asked,
-    /// and closes the document picker when closePicker.
+    /// and closes the document picker.
     /// </summary>
-    static async Task<AddOperationViewModel> OpenAddPageAsync(AppHost host, bool expense, bool closePicker = true)
+    static async Task<AddOperationViewModel> OpenAddPageAsync(AppHost host, bool expense)
     {
         var dash = (MainDashBoardPageViewModel)host.CurrentPage.BindingContext;
         await DeviceHost.RunAsync(() => (expense ? dash.TappedExpenseOptionCommand : dash.TappedRevenueOptionCommand).ExecuteAsync(null));
@@ -219,8 +227,7 @@ public class DashboardTests
         if (MopupService.Instance.PopupStack.LastOrDefault() is ConfirmationPopup)
             await AnswerAsync<ConfirmationPopup>(host, p => ((ConfirmationPopupViewModel)p.BindingContext).YesCommand.Execute(null));
         await host.WaitUntilAsync(() => host.CurrentPage is ActionsPage);
-        if (closePicker)
-            await DeviceHost.RunAsync(() => Application.Current.MainPage.Navigation.PopModalAsync());
+        await DeviceHost.RunAsync(() => Application.Current.MainPage.Navigation.PopModalAsync());
         return DeviceHost.Run(() => (AddOperationViewModel)Shell.Current.Navigation.NavigationStack[^1].BindingContext);
     }
 

@@ -280,7 +280,8 @@ namespace Kapitaal.ViewModels.Dashboard.TabsVM
                     else
                     {
                         // The factory creates a new stream on every call, so the image can be read
-                        // again when Save pulls it back out.
+                        // again when Save pulls it back out. PdfSource is cleared so Save takes it.
+                        PdfSource = null;
                         ImageSourceRevenue = ImageSource.FromStream(() => new MemoryStream(data));
                     }
                 }
