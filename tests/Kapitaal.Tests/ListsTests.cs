@@ -135,6 +135,21 @@ public class ListsTests
     }
 
     [Fact]
+    public async Task VatConfirmationThatCannotReachTheServerSaysSoAndKeepsTheQuarterOpen()
+    {
+        await using var host = await AppHost.StartInShellAsync();
+        var vm = (VatPageViewModel)(await host.OpenMenuAsync<VatPage>("Tax")).BindingContext;
+        await host.WaitUntilAsync(() => vm.Items.Count == 3);
+
+        await host.Server.StopAsync();
+        await Run(vm.OpenPdfCommand, vm.Items[0]);
+        await Answer(yes: true);
+        await host.PopupAsync<AlertPopup>();
+        Assert.Equal(host.Text("CreateVatErrorMessage"), Text(TopPopup, "MessageLabel"));
+        Assert.Equal("-1", vm.Items[0].STATUS);
+    }
+
+    [Fact]
     public async Task VatListKeepsItsRowsWhenTheNextPageLoadsAndMarksAStaleServerRow()
     {
         await using var host = await AppHost.StartInShellAsync();

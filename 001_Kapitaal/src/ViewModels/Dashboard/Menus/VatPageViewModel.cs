@@ -374,6 +374,11 @@ public partial class VatPageViewModel :  ListViewModelBase<PagedApiResponse<ANG_
                     }
                     catch (Exception ex)
                     {
+                        // As a refused post: the row can be submitted again, and the user is told.
+                        param.STATUS = "-1";
+                        await BaseViewModel.DialogService.AlertAsync(isClose => { }, BaseViewModel.Localizer.Localize("StringError"),
+                            BaseViewModel.Localizer.Localize("CreateVatErrorMessage"), "", "");
+                        IsLoaded = true;
                     }
                 }
                 action(isYes);
