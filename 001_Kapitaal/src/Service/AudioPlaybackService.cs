@@ -3,8 +3,8 @@ using Plugin.Maui.Audio;
 namespace Kapitaal.Service
 {
     /// <summary>
-    /// Holds only the most recently created player, so StopAudioAsync stops the last clip started
-    /// and earlier players keep playing.
+    /// Holds only the most recently created player: a new clip disposes the previous player, and
+    /// StopAudioAsync stops the last clip started.
     /// </summary>
     public class AudioPlaybackService
     {
@@ -20,6 +20,8 @@ namespace Kapitaal.Service
         {
             try
             {
+                _audioPlayer?.Dispose();
+                _audioPlayer = null;
                 var audioStream = new MemoryStream(audioBytes);
                 audioStream.Position = 0; // Reset stream position
                 // The MemoryStream is not disposed here, so it stays readable
