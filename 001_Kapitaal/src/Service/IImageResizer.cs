@@ -10,6 +10,6 @@ namespace Kapitaal.Service
         int maxsize();
         byte[] ResizeImage(byte[] imageData, float width, float height, float quality = 1.0f);
         System.Drawing.Point SizeImage(byte[] imageData);
-		(int Width, int Height, int UncompressedSize) GetSizeInfo(byte[] imageData);
+		(float Quality, int Width, int Height) GetSizeInfo(byte[] imageData);
     }
 }

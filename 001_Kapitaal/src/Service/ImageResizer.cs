@@ -12,7 +12,7 @@ namespace Kapitaal.Service
 
         public System.Drawing.Point SizeImage(byte[] imageData) => default;
 
-        public (int Width, int Height, int UncompressedSize) GetSizeInfo(byte[] imageData) => (0, 0, imageData.Length);
+        public (float Quality, int Width, int Height) GetSizeInfo(byte[] imageData) => (1, 0, 0);
     }
 }
 #endif

@@ -69,7 +69,7 @@ namespace Kapitaal.Platforms.Android.Renderers
         /// linearly with width. Example: 6,000,000 bytes at 3000x2000 gives 2000 bytes per column,
         /// 1,000,000 extra bytes, so 2500x1666.
         /// </summary>
-        public (int,int,int) GetSizeInfo(byte[] imageData){
+        public (float,int,int) GetSizeInfo(byte[] imageData){
 
             Point sizePx = _me.SizeImage(imageData);
             int sizeImageByte = imageData.Length;
@@ -89,7 +89,7 @@ namespace Kapitaal.Platforms.Android.Renderers
             float quality_n = (float)newPxImageWidth * (float)newPxImageHeght / (sizePx.X * sizePx.Y);
             
             // returned as (quality, width, height)
-            return ((int)Math.Max(0.1F, Math.Min(1F, quality_n)), newPxImageWidth, newPxImageHeght);
+            return (Math.Max(0.1F, Math.Min(1F, quality_n)), newPxImageWidth, newPxImageHeght);
         }
 
     }
