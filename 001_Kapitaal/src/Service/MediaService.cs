@@ -63,7 +63,8 @@ namespace Kapitaal.Service
                 }
                 return result;
             }
-            return null;
+            // Without a camera the gallery is the only choice.
+            return await PickPhotoAsync(options);
 #endif
         }
 
@@ -239,7 +240,7 @@ namespace Kapitaal.Service
                     using (Stream sourceStream = await file.OpenReadAsync())
                     {
 
-                        using (FileStream localFileStream = System.IO.File.OpenWrite(localFilePath))
+                        using (FileStream localFileStream = System.IO.File.Create(localFilePath))
                         {
                             await sourceStream.CopyToAsync(localFileStream);
                             return new MediaFileResult
@@ -284,7 +285,7 @@ namespace Kapitaal.Service
             }
             catch (Exception ex)
             {
-
+                await Application.Current.MainPage.DisplayAlert(_localizer.Localize("StringError"), ex.Message, _localizer.Localize("AlertOkButtonText"));
             }
         }
 
