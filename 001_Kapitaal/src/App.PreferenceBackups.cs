@@ -59,13 +59,13 @@ namespace Kapitaal
 
             if (!Directory.Exists(_path)) Directory.CreateDirectory(_path);
             // Second-resolution stamp, e.g. settings.json becomes settings-yyyyMMddHHmmss.bak. Two
-            // starts within one second make File.Copy throw on the existing name, which skips
-            // language and settings setup below.
+            // starts within one second write the same name, and the later copy replaces the
+            // earlier one, so language and settings setup below still run.
             string dateTime = DateTime.Now.ToString("yyyyMMddHHmmss");
             foreach (string file in Directory.GetFiles(DataFolder, "*.json"))
             {
                 string dest = Path.Combine(_path, Path.GetFileNameWithoutExtension(file) + "-" + dateTime + ".bak");
-                File.Copy(file, dest);
+                File.Copy(file, dest, true);
             }
             SetBackupFiles();
         }
